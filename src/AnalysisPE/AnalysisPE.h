@@ -1,0 +1,257 @@
+// AnalysisPE：分析并比较两个 32 位 PE 文件的本地库。
+// 这里的结构体是 src/Common 中 C# 结构体的孪生体：字段相同、顺序相同、自然对齐。
+// C# 中按 4 字节显式排布、且没有读者使用其指针的结构体，在这里用 32 位的槽位占住那些偏移。
+#ifndef ANALYSIS_PE_H
+#define ANALYSIS_PE_H
+
+#include <stdint.h>
+#include <stddef.h>
+
+#define EXPORT_API extern "C" __attribute__((visibility("default")))
+
+#pragma pack(push, 1)
+// ---------------- PE 文件中的结构（与文件中的排布一致） ----------------
+struct IMAGE_DOS_HEADER
+{
+    uint16_t e_magic, e_cblp, e_cp, e_crlc, e_cparhdr, e_minalloc, e_maxalloc, e_ss, e_sp,
+             e_csum, e_ip, e_cs, e_lfarlc, e_ovno;
+    uint16_t e_res[4];
+    uint16_t e_oemid, e_oeminfo;
+    uint16_t e_res2[10];
+    int32_t  e_lfanew;
+};
+
+struct IMAGE_FILE_HEADER
+{
+    uint16_t Machine;
+    uint16_t NumberOfSections;
+    uint32_t TimeDateStamp;
+    uint32_t PointerToSymbolTable;
+    uint32_t NumberOfSymbols;
+    uint16_t SizeOfOptionalHeader;
+    uint16_t Characteristics;
+};
+
+struct IMAGE_DATA_DIRECTORY
+{
+    uint32_t VirtualAddress;
+    uint32_t Size;
+};
+
+struct IMAGE_OPTIONAL_HEADER32
+{
+    uint16_t Magic;
+    uint8_t  MajorLinkerVersion, MinorLinkerVersion;
+    uint32_t SizeOfCode, SizeOfInitializedData, SizeOfUninitializedData, AddressOfEntryPoint,
+             BaseOfCode, BaseOfData, ImageBase, SectionAlignment, FileAlignment;
+    uint16_t MajorOperatingSystemVersion, MinorOperatingSystemVersion, MajorImageVersion,
+             MinorImageVersion, MajorSubsystemVersion, MinorSubsystemVersion;
+    uint32_t Win32VersionValue, SizeOfImage, SizeOfHeaders, CheckSum;
+    uint16_t Subsystem, DllCharacteristics;
+    uint32_t SizeOfStackReserve, SizeOfStackCommit, SizeOfHeapReserve, SizeOfHeapCommit,
+             LoaderFlags, NumberOfRvaAndSizes;
+    IMAGE_DATA_DIRECTORY DataDirectory[16];
+};
+
+struct IMAGE_SECTION_HEADER
+{
+    char     Name[8];
+    uint32_t VirtualSize, VirtualAddress, SizeOfRawData, PointerToRawData, PointerToRelocations,
+             PointerToLinenumbers;
+    uint16_t NumberOfRelocations, NumberOfLinenumbers;
+    uint32_t Characteristics;
+};
+
+struct IMAGE_IMPORT_DESCRIPTOR
+{
+    uint32_t OriginalFirstThunk, TimeDateStamp, ForwarderChain, Name, FirstThunk;
+};
+
+struct IMAGE_EXPORT_DIRECTORY
+{
+    uint32_t Characteristics, TimeDateStamp;
+    uint16_t MajorVersion, MinorVersion;
+    uint32_t Name, Base, NumberOfFunctions, NumberOfNames, AddressOfFunctions, AddressOfNames,
+             AddressOfNameOrdinals;
+};
+
+struct IMAGE_RESOURCE_DIRECTORY
+{
+    uint32_t Characteristics, TimeDateStamp;
+    uint16_t MajorVersion, MinorVersion, NumberOfNamedEntries, NumberOfIdEntries;
+};
+
+struct IMAGE_RESOURCE_DIRECTORY_ENTRY
+{
+    uint32_t Name;
+    uint32_t OffsetToData;
+};
+
+struct IMAGE_RESOURCE_DATA_ENTRY
+{
+    uint32_t OffsetToData, Size, CodePage, Reserved;
+};
+
+struct IMAGE_BASE_RELOCATION
+{
+    uint32_t VirtualAddress, SizeOfBlock;
+};
+
+// 导入函数的序号和名字（C# HINT_AND_NAME：2 + 200 字节）
+struct HINT_AND_NAME
+{
+    uint16_t wHint;
+    char     chName[200];
+};
+
+// 导出函数的序号和名字（C# EXPORT_FUNCTION_NAME：2 + 200 字节）
+struct EXPORT_FUNCTION_NAME
+{
+    uint16_t wNameOrdinal;
+    char     chName[200];
+};
+#pragma pack(pop)
+
+// ---------------- 与 C# 共享的结构（自然对齐） ----------------
+struct OPENED_FILE
+{
+    void*    hFile1;
+    void*    hFile2;
+    void*    hFileMap1;
+    void*    hFileMap2;
+    void*    pvMapView1;
+    void*    pvMapView2;
+    uint32_t dwFileSize1;
+    uint32_t dwFileSize2;
+    char*    pszMD5Value1;
+    char*    pszMD5Value2;
+    char     szFileName1[260];
+    char     szFileName2[260];
+    char     szFilePath1[260];
+    char     szFilePath2[260];
+    char     szFileFullName1[260];
+    char     szFileFullName2[260];
+};
+
+struct MY_BUFFER
+{
+    uint32_t dwSize;
+    void*    pvBuffer;
+};
+
+struct CMP_DOS_HEADER
+{
+    uint32_t IsEqual;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    uint32_t dwDosHeaderSize1;
+    uint32_t dwDosHeaderSize2;
+    IMAGE_DOS_HEADER DosHeader1;
+    IMAGE_DOS_HEADER DosHeader2;
+};
+
+struct CMP_DOS_STUB
+{
+    uint32_t IsEqual;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    uint32_t dwDosStubSize1;
+    uint32_t dwDosStubSize2;
+    void*    pvDosStub1;
+    void*    pvDosStub2;
+};
+
+// C# 中为显式排布，指针占 4 字节的槽位
+struct CMP_FILE_HEADER
+{
+    uint32_t IsEqual;
+    uint32_t pvBaseAddress1;
+    uint32_t pvBaseAddress2;
+    uint32_t dwFileHeaderSize1;
+    uint32_t dwFileHeaderSize2;
+    IMAGE_FILE_HEADER FileHeader1;
+    IMAGE_FILE_HEADER FileHeader2;
+};
+
+struct CMP_OPTIONAL_HEADER
+{
+    uint32_t IsEqual;
+    uint32_t pvBaseAddress1;
+    uint32_t pvBaseAddress2;
+    uint32_t dwOptionalHeaderSize1;
+    uint32_t dwOptionalHeaderSize2;
+    IMAGE_OPTIONAL_HEADER32 OptionalHeader1;
+    IMAGE_OPTIONAL_HEADER32 OptionalHeader2;
+};
+
+struct CMP_DATA_DIRECTORY
+{
+    uint32_t IsEqual;
+    uint32_t pvBaseAddress1;
+    uint32_t pvBaseAddress2;
+    uint32_t dwDataDirectorySize1;
+    uint32_t dwDataDirectorySize2;
+    IMAGE_DATA_DIRECTORY DataDirectory1[16];
+    IMAGE_DATA_DIRECTORY DataDirectory2[16];
+};
+
+struct CMP_NT_HEADER
+{
+    uint32_t IsEqual;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    uint32_t dwNtHeaderSize1;
+    uint32_t dwNtHeaderSize2;
+    uint32_t dwSignature1;
+    uint32_t dwSignature2;
+    CMP_FILE_HEADER*     pCmpFileHeader;
+    CMP_OPTIONAL_HEADER* pCmpOptionalHeader;
+};
+
+// 节表：IMAGE_SECTION_HEADER 数组紧跟在 8 字节之后
+struct SPECIAL_SECTION_TABLE
+{
+    uint32_t dwSectionCount;
+    uint32_t dwSectionHeaderTotalSize;
+    // IMAGE_SECTION_HEADER SectionHeader[dwSectionCount];
+};
+
+struct CMP_SECTION_TABLE
+{
+    uint32_t IsEqual;
+    uint32_t IsEmpty1;
+    uint32_t IsEmpty2;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    uint32_t dwSpecialSectionTableTotalSize1;
+    uint32_t dwSpecialSectionTableTotalSize2;
+    SPECIAL_SECTION_TABLE* pSpecialSectionTable1;
+    SPECIAL_SECTION_TABLE* pSpecialSectionTable2;
+};
+
+// ---------------- 库内部 ----------------
+struct PE_FILE
+{
+    int      fd;
+    uint8_t* pView;
+    uint32_t dwSize;
+};
+
+// 第 n 个文件（1 为原始文件，2 为目标文件），超出范围时为 NULL
+PE_FILE* GetPeFile(uint32_t dwSwitch);
+// 文件是合法的 32 位 PE 文件时返回各头部，否则返回 NULL
+IMAGE_DOS_HEADER*        GetDosHeader(PE_FILE* pe);
+IMAGE_FILE_HEADER*       GetFileHeader(PE_FILE* pe);
+IMAGE_OPTIONAL_HEADER32* GetOptionalHeader(PE_FILE* pe);
+IMAGE_SECTION_HEADER*    GetSectionHeaders(PE_FILE* pe, uint32_t* pdwCount);
+// 相对虚拟地址转为文件中的指针；不在文件范围内时为 NULL
+uint8_t* RvaToPointer(PE_FILE* pe, uint32_t dwRva, uint32_t dwLen);
+// 第 n 个数据目录所指的数据，没有时为 NULL
+uint8_t* GetDirectoryData(PE_FILE* pe, int nIndex, uint32_t* pdwSize);
+// 分配在 DestroyGlobalResourceEx 时释放的清零内存
+void* AllocGlobal(size_t size);
+void  Logging(const char* fmt, ...);
+// 复制最多 cap - 1 个字符并补零
+void CopyString(char* dest, size_t cap, const char* src, size_t maxSrc);
+
+#endif
