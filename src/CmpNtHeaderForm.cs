@@ -126,9 +126,9 @@ namespace BiShe
             // Reset to not-equal before each check so a match on an earlier part cannot carry over
             // to this picture.
             g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
-            // Only an IsEqual value of 2 counts as a match; any other value, including 0, shows
-            // the not-equal picture.
-            if (2u == cmpFileHeader.IsEqual)
+            // An IsEqual value of 0 means the two parts match; any other value shows the
+            // not-equal picture.
+            if (0u == cmpFileHeader.IsEqual)
             {
                 g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }
@@ -140,7 +140,7 @@ namespace BiShe
                 typeof(CMP_OPTIONAL_HEADER));
 
             g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
-            if (2u == cmpOptionHeader.IsEqual)
+            if (0u == cmpOptionHeader.IsEqual)
             {
                 g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }
@@ -152,7 +152,7 @@ namespace BiShe
                 typeof(CMP_DATA_DIRECTORY));
 
             g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
-            if (2u == cmpDataDir.IsEqual)
+            if (0u == cmpDataDir.IsEqual)
             {
                 g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }

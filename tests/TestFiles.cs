@@ -40,6 +40,18 @@ namespace BiShe.Tests
             return dir;
         }
 
+        /// <summary>
+        /// A copy of a file with the bytes at offset replaced.
+        /// </summary>
+        public static string Patched(string file, int offset, params byte[] bytes)
+        {
+            byte[] content = File.ReadAllBytes(file);
+            Array.Copy(bytes, 0, content, offset, bytes.Length);
+            string path = Path.Combine(folder.Value, Path.GetFileNameWithoutExtension(file) + "-" + offset.ToString("X") + Path.GetExtension(file));
+            File.WriteAllBytes(path, content);
+            return path;
+        }
+
         private static void Run(string dir, string tool, string args)
         {
             ProcessStartInfo psi = new ProcessStartInfo(tool, args);
