@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using BiShe.Common;
 
 namespace BiShe
@@ -117,6 +118,78 @@ namespace BiShe
             pb.SizeMode = PictureBoxSizeMode.StretchImage;
             pb.Image = (strValue1 == strValue2) ? CommonClass.g_Bitmap_Picture_Equal : CommonClass.g_Bitmap_Picture_NotEqual;
             myPanel.Controls.Add(pb);
+        }
+
+        /// <summary>
+        /// 在 host 中 v_topY 处添加一块比较面板：说明、标题行，以及各属性的比较行（只显示不同时跳过相同的行）。
+        /// 返回下一块面板的位置。
+        /// </summary>
+        protected int AddBlockPanel(Panel host, string strIntro, string[] strTitles, string[] ValueString1, string[] ValueString2, int v_topY)
+        {
+            // 创建一个面板
+            Panel myPanel = new Panel();
+
+            Label lbIntro = new Label();
+            lbIntro.Text = strIntro;
+            lbIntro.AutoSize = true;
+            lbIntro.Location = new Point(20, 10);
+            myPanel.Controls.Add(lbIntro);
+
+            AddHeaderRow(myPanel, 30);
+
+            int cnt = 0;
+            for (int i = 0; i < strTitles.Length; i++)
+            {
+                // 判断标记位
+                if (!IsShown(ValueString1[i], ValueString2[i]))
+                {
+                    continue;
+                }
+                AddCompareRow(myPanel, strTitles[i], ValueString1[i], ValueString2[i], 70 + 22 * cnt);
+                cnt++;
+            }
+
+            // 设置面板
+            myPanel.BackColor = CommonClass.UniformBackgroundPanelColor;
+            myPanel.Width = 510;
+            myPanel.Height = 70 + (cnt + 1) * 22;
+            myPanel.Location = new Point(50, v_topY);
+            host.Controls.Add(myPanel);
+            return v_topY + 20 + myPanel.Height;
+        }
+
+        /// <summary>
+        /// 在 host 中 v_topY 处添加底部空白面板
+        /// </summary>
+        protected void AddBottomPanel(Panel host, int v_topY)
+        {
+            Panel myDeveloperPanel = new Panel();
+            myDeveloperPanel.Width = 510;
+            myDeveloperPanel.Height = 22;
+            myDeveloperPanel.Location = new Point(50, v_topY);
+            host.Controls.Add(myDeveloperPanel);
+        }
+
+        /// <summary>
+        /// 把一块比较结果按 strFormat 的格式加入输出的文本（只显示不同时跳过相同的行）
+        /// </summary>
+        protected void AppendBlockText(StringBuilder sbOutput, string strFormat, string strIntro, string[] strTitles, string[] ValueString1, string[] ValueString2)
+        {
+            sbOutput.Append(strIntro + "\r\n");
+            sbOutput.Append(string.Format(strFormat, this.strHeaderPro[0], this.strHeaderPro[1],
+                                          this.strHeaderPro[2], this.strHeaderPro[3]));
+            sbOutput.Append("================================================================\r\n");
+            for (int i = 0; i < strTitles.Length; i++)
+            {
+                if (!IsShown(ValueString1[i], ValueString2[i]))
+                {
+                    // 只显示不同信息，跳过当前相同信息
+                    continue;
+                }
+                string strResult = (ValueString1[i] == ValueString2[i]) ? "EQUAL" : "NOT EQUAL";
+                sbOutput.Append(string.Format(strFormat, strTitles[i], ValueString1[i], ValueString2[i], strResult));
+            }
+            sbOutput.Append("\r\n");
         }
 
         /// <summary>

@@ -123,46 +123,13 @@ namespace BiShe
                     string[] ValueString1 = GetValueStrings(headers1, iSection);
                     string[] ValueString2 = GetValueStrings(headers2, iSection);
 
-                    // 创建一个面板
-                    Panel myPanel = new Panel();
-
-                    Label lbIntro = new Label();
-                    lbIntro.Text = string.Format("区块序号  [ {0}/{1} ]", iSection + 1, nCount);
-                    lbIntro.AutoSize = true;
-                    lbIntro.Location = new Point(20, 10);
-                    myPanel.Controls.Add(lbIntro);
-
-                    AddHeaderRow(myPanel, 30);
-
-                    int cnt = 0;
-                    for (int iter1 = 0; iter1 < TotalLines; iter1++)
-                    {
-                        // 判断标记位
-                        if (!IsShown(ValueString1[iter1], ValueString2[iter1]))
-                        {
-                            continue;
-                        }
-
-                        string strTmpTitle = (1 == this.g_nVersion) ? this.strPropertyPro[iter1] : this.strProperty[iter1];
-                        AddCompareRow(myPanel, strTmpTitle, ValueString1[iter1], ValueString2[iter1], 70 + 22 * cnt);
-                        cnt++;
-                    }
-
-                    // 设置面板
-                    myPanel.BackColor = CommonClass.UniformBackgroundPanelColor;
-                    myPanel.Width = 510;
-                    myPanel.Height = 70 + (cnt + 1) * 22;
-                    myPanel.Location = new Point(50, v_topY);
-                    v_topY = v_topY + 20 + myPanel.Height;
-                    panel_CmpSectionTable.Controls.Add(myPanel);
+                    string strIntro = string.Format("区块序号  [ {0}/{1} ]", iSection + 1, nCount);
+                    v_topY = AddBlockPanel(panel_CmpSectionTable, strIntro, (1 == this.g_nVersion) ? this.strPropertyPro : this.strProperty,
+                                           ValueString1, ValueString2, v_topY);
                 }
 
                 // 底部空白面板
-                Panel myDeveloperPanel = new Panel();
-                myDeveloperPanel.Width = 510;
-                myDeveloperPanel.Height = 22;
-                myDeveloperPanel.Location = new Point(50, v_topY);
-                panel_CmpSectionTable.Controls.Add(myDeveloperPanel);
+                AddBottomPanel(panel_CmpSectionTable, v_topY);
             }
             catch (Exception ex)
             {
@@ -218,22 +185,8 @@ namespace BiShe
                 string[] ValueString1 = GetValueStrings(headers1, iSection);
                 string[] ValueString2 = GetValueStrings(headers2, iSection);
 
-                sbOutput.Append(string.Format("区块序号  [ {0}/{1} ]\r\n", iSection + 1, nCount));
-                sbOutput.Append(string.Format(this.strFormat, this.strHeaderPro[0], this.strHeaderPro[1],
-                                              this.strHeaderPro[2], this.strHeaderPro[3]));
-                sbOutput.Append("================================================================\r\n");
-                for (int iter = 0; iter < TotalLines; iter++)
-                {
-                    if (!IsShown(ValueString1[iter], ValueString2[iter]))
-                    {
-                        // 只显示不同信息，跳过当前相同信息
-                        continue;
-                    }
-                    string strResult = (ValueString1[iter] == ValueString2[iter]) ? "EQUAL" : "NOT EQUAL";
-                    sbOutput.Append(string.Format(this.strFormat, this.strPropertyPro[iter],
-                                                  ValueString1[iter], ValueString2[iter], strResult));
-                }
-                sbOutput.Append("\r\n");
+                AppendBlockText(sbOutput, this.strFormat, string.Format("区块序号  [ {0}/{1} ]", iSection + 1, nCount),
+                                this.strPropertyPro, ValueString1, ValueString2);
             }
             return sbOutput.ToString();
         }
