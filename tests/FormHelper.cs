@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BiShe.Common;
+using BiShe.GotoPage;
 
 namespace BiShe.Tests
 {
@@ -82,9 +83,10 @@ namespace BiShe.Tests
 
         /// <summary>
         /// Runs the action and closes each message box it shows, so that none hangs the run.
-        /// Returns the caption and message text of each box.
+        /// A GotoPageForm it opens gets pageNumber typed in and 确定 clicked. Returns the caption
+        /// and message text of each box.
         /// </summary>
-        public static List<string> MessageBoxes(Action action)
+        public static List<string> MessageBoxes(Action action, string pageNumber = null)
         {
             List<string> seen = new List<string>();
             Timer timer = new Timer();
@@ -98,6 +100,11 @@ namespace BiShe.Tests
                         FieldInfo text = f.GetType().GetField("msgbox_text", Any);
                         seen.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
                         f.Close();
+                    }
+                    else if (f is GotoPageForm && f.Visible)
+                    {
+                        Field<TextBox>(f, "tbPageNumber").Text = pageNumber;
+                        Field<Button>(f, "btnOK").PerformClick();
                     }
                 }
             };

@@ -33,9 +33,9 @@ namespace BiShe.Tests
             Directory.CreateDirectory(dir);
             Run(dir, "i686-w64-mingw32-windres", "\"" + data + "/icon.rc\" -I \"" + data + "\" -O coff -o icon.o");
             Run(dir, "i686-w64-mingw32-gcc", "-shared -s -Wl,--dynamicbase -o PairA.dll \"" + data + "/PairA.c\" icon.o -luser32");
-            Run(dir, "i686-w64-mingw32-gcc", "-shared -s -Wl,--dynamicbase -o PairB.dll \"" + data + "/PairB.c\" icon.o -lgdi32");
+            Run(dir, "i686-w64-mingw32-gcc", "-shared -s -Wl,--dynamicbase -o PairB.dll \"" + data + "/PairB.c\" icon.o -lshell32");
             Run(dir, "i686-w64-mingw32-gcc", "-s -Wl,--disable-dynamicbase,--disable-reloc-section -o Plain.exe \"" + data + "/Plain.c\"");
-            Run(dir, "x86_64-w64-mingw32-gcc", "-shared -s -o Pe64.dll \"" + data + "/PairB.c\" -lgdi32");
+            Run(dir, "x86_64-w64-mingw32-gcc", "-shared -s -o Pe64.dll \"" + data + "/PairB.c\" -lshell32");
             File.WriteAllText(Path.Combine(dir, "NotPe.txt"), "MZ but no PE header here");
             return dir;
         }

@@ -229,6 +229,76 @@ struct CMP_SECTION_TABLE
     SPECIAL_SECTION_TABLE* pSpecialSectionTable2;
 };
 
+// 导入表。带指针占位字段的结构，其后的数据从该字段的偏移处开始（C# 用 Marshal.SizeOf - IntPtr.Size 找到它）
+struct SPECIAL_DLL_NAME
+{
+    uint32_t dwNameSize;
+    char*    chName;                    // 名字从这里开始
+};
+
+struct SPECIAL_IMPORT_BY_NAME
+{
+    uint32_t dwNameCount;
+    uint32_t dwNameSize;
+    HINT_AND_NAME* HintAndName;         // HINT_AND_NAME 数组从这里（+8）开始
+};
+
+struct SPECIAL_THUNK_DATA
+{
+    uint32_t dwThunkDataCount;
+    uint32_t dwThunkDataSize;
+    uint32_t* ThunkData;                // IMAGE_THUNK_DATA 数组从这里（+8）开始
+};
+
+struct SPECIAL_IMPORT_DESCRIPTOR
+{
+    uint32_t dwSpecialDllNameTotalSize;
+    uint32_t dwSpecialOriginalFirstThunkTotalSize;
+    uint32_t dwSpecialFirstThunkTotalSize;
+    uint32_t dwSpecialImportByNameTotalSize;
+    SPECIAL_DLL_NAME*       pSpecialDllName;
+    SPECIAL_THUNK_DATA*     pSpecialOriginalFirstThunk;
+    SPECIAL_THUNK_DATA*     pSpecialFirstThunk;
+    SPECIAL_IMPORT_BY_NAME* pSpecialImportByName;
+};
+
+struct EXTERN_INFO_OF_IAT
+{
+    uint32_t dwDescriptorCount;
+    uint32_t dwDescriptorsSize;
+    SPECIAL_IMPORT_DESCRIPTOR* SpecialImportDescriptor;     // SPECIAL_IMPORT_DESCRIPTOR 数组从这里开始
+};
+
+struct SPECIAL_IMPORT_TABLE
+{
+    uint32_t dwDescriptorCount;
+    uint32_t dwDescriptorsSize;
+    uint32_t dwExternInfoOfIATTotalSize;
+    EXTERN_INFO_OF_IAT* pExternInfoOfIAT;
+    IMAGE_IMPORT_DESCRIPTOR* ImportDescriptor;              // IMAGE_IMPORT_DESCRIPTOR 数组从这里开始
+};
+
+struct CMP_IMPORT_TABLE
+{
+    uint32_t IsEqual;
+    uint32_t IsEmpty1;
+    uint32_t IsEmpty2;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    uint32_t dwImportTableSize1;
+    uint32_t dwImportTableSize2;
+    uint32_t dwImportDescriptorCount1;
+    uint32_t dwImportDescriptorCount2;
+    uint32_t dwSpecialImportTableTotalSize1;
+    uint32_t dwSpecialImportTableTotalSize2;
+    SPECIAL_IMPORT_TABLE* pSpecialImportTable1;
+    SPECIAL_IMPORT_TABLE* pSpecialImportTable2;
+};
+
+// 分配一个带占位字段的结构和其后的内联数据：数据从 offset 处开始，共 dataSize 字节
+#define ALLOC_INLINE(type, field, dataSize) ((type*)AllocGlobal(offsetof(type, field) + (dataSize) + 1))
+#define INLINE_DATA(ptr, type, field) ((uint8_t*)(ptr) + offsetof(type, field))
+
 // ---------------- 库内部 ----------------
 struct PE_FILE
 {

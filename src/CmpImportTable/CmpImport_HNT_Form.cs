@@ -89,8 +89,8 @@ namespace BiShe.CmpImportTable
                     typeof(SPECIAL_IMPORT_TABLE));
 
                 //	计算偏移
-                int offset1 = Marshal.SizeOf(importTab1) - 4;
-                int offset2 = Marshal.SizeOf(importTab2) - 4;
+                int offset1 = Marshal.SizeOf(importTab1) - IntPtr.Size;
+                int offset2 = Marshal.SizeOf(importTab2) - IntPtr.Size;
 
                 EXTERN_INFO_OF_IAT externInfoIAT1;
                 externInfoIAT1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(importTab1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
@@ -100,8 +100,8 @@ namespace BiShe.CmpImportTable
 
                 /*-----------------------------------------------------------------------------------------------*/
                 
-                int offset3 = Marshal.SizeOf(externInfoIAT1) - 4;
-                int offset4 = Marshal.SizeOf(externInfoIAT2) - 4;
+                int offset3 = Marshal.SizeOf(externInfoIAT1) - IntPtr.Size;
+                int offset4 = Marshal.SizeOf(externInfoIAT2) - IntPtr.Size;
 
                 //  计算原始文件和目标文件的区域
                 uint clNum = importTab1.dwDescriptorCount;
@@ -136,8 +136,9 @@ namespace BiShe.CmpImportTable
 
                     //  计算偏移
                     int nOffset1 = i * 20;
-                    // Each special descriptor record is 32 bytes, so block 3 starts at byte 96.
-                    int nOffset2 = i * 32;  //  20 + 4 * 3
+                    // Each special descriptor record takes Marshal.SizeOf(SPECIAL_IMPORT_DESCRIPTOR)
+                    // bytes, so block 3 starts at three times that size.
+                    int nOffset2 = i * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                     //  文件
                     string strImport1 = "-";
@@ -183,7 +184,7 @@ namespace BiShe.CmpImportTable
                         sDllName1 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(specialIID1.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
 
                         //	计算源字符串移动值
-                        int offset11 = Marshal.SizeOf(sDllName1) - 4;
+                        int offset11 = Marshal.SizeOf(sDllName1) - IntPtr.Size;
                         IntPtr Va11 = IntPtr.Add(specialIID1.pSpecialDllName, offset11);
 
                         //  取字符串
@@ -227,7 +228,7 @@ namespace BiShe.CmpImportTable
                         sDllName2 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(specialIID2.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
 
                         //	计算源字符串移动值
-                        int offset12 = Marshal.SizeOf(sDllName2) - 4;
+                        int offset12 = Marshal.SizeOf(sDllName2) - IntPtr.Size;
                         IntPtr Va12 = IntPtr.Add(specialIID2.pSpecialDllName, offset12);
 
                         //  取字符串
@@ -586,8 +587,8 @@ namespace BiShe.CmpImportTable
                         typeof(SPECIAL_IMPORT_TABLE));
 
                     //	计算偏移
-                    int offset1 = Marshal.SizeOf(importTab1) - 4;
-                    int offset2 = Marshal.SizeOf(importTab2) - 4;
+                    int offset1 = Marshal.SizeOf(importTab1) - IntPtr.Size;
+                    int offset2 = Marshal.SizeOf(importTab2) - IntPtr.Size;
 
                     EXTERN_INFO_OF_IAT externInfoIAT1;
                     externInfoIAT1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(importTab1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
@@ -597,8 +598,8 @@ namespace BiShe.CmpImportTable
 
                     /*-----------------------------------------------------------------------------------------------*/
 
-                    int offset3 = Marshal.SizeOf(externInfoIAT1) - 4;
-                    int offset4 = Marshal.SizeOf(externInfoIAT2) - 4;
+                    int offset3 = Marshal.SizeOf(externInfoIAT1) - IntPtr.Size;
+                    int offset4 = Marshal.SizeOf(externInfoIAT2) - IntPtr.Size;
 
                     //  计算原始文件和目标文件的区域
                     uint clNum = importTab1.dwDescriptorCount;
@@ -620,7 +621,7 @@ namespace BiShe.CmpImportTable
                     {
                         //  计算偏移
                         int nOffset1 = i * 20;
-                        int nOffset2 = i * 32;  //  20 + 4 * 3
+                        int nOffset2 = i * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         //  文件
                         string strImport1 = "-";
@@ -658,7 +659,7 @@ namespace BiShe.CmpImportTable
                             sDllName1 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(specialIID1.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
 
                             //	计算源字符串移动值
-                            int offset11 = Marshal.SizeOf(sDllName1) - 4;
+                            int offset11 = Marshal.SizeOf(sDllName1) - IntPtr.Size;
                             IntPtr Va11 = IntPtr.Add(specialIID1.pSpecialDllName, offset11);
 
                             //  取字符串
@@ -699,7 +700,7 @@ namespace BiShe.CmpImportTable
                             sDllName2 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(specialIID2.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
 
                             //	计算源字符串移动值
-                            int offset12 = Marshal.SizeOf(sDllName2) - 4;
+                            int offset12 = Marshal.SizeOf(sDllName2) - IntPtr.Size;
                             IntPtr Va12 = IntPtr.Add(specialIID2.pSpecialDllName, offset12);
 
                             //  取字符串

@@ -79,13 +79,13 @@ namespace BiShe.CmpImportTable
                 EXTERN_INFO_OF_IAT n1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(s1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
                 EXTERN_INFO_OF_IAT n2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(s2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
 
-                // The IMAGE_IMPORT_DESCRIPTOR array begins 4 bytes before the end of the marshaled
-                // SPECIAL_IMPORT_TABLE, where its last 4-byte member sits. So the table header
-                // size minus 4 is the start offset of descriptor 0.
-                int nSizeOfTable = Marshal.SizeOf(s1) - 4;
+                // The IMAGE_IMPORT_DESCRIPTOR array begins where the last pointer member of the
+                // marshaled SPECIAL_IMPORT_TABLE sits. So the table header size minus IntPtr.Size
+                // is the start offset of descriptor 0.
+                int nSizeOfTable = Marshal.SizeOf(s1) - IntPtr.Size;
                 // In the same way, the per-module SPECIAL_IMPORT_DESCRIPTOR records begin where
-                // the last 4-byte member of EXTERN_INFO_OF_IAT sits.
-                int nSizeOfInfo = Marshal.SizeOf(n1) - 4;
+                // the last pointer member of EXTERN_INFO_OF_IAT sits.
+                int nSizeOfInfo = Marshal.SizeOf(n1) - IntPtr.Size;
                 // Both files are walked together up to the larger descriptor count. For a file
                 // with fewer modules, the extra positions are left as "-" placeholders.
                 int nCount = (int)s1.dwDescriptorCount;
@@ -119,10 +119,10 @@ namespace BiShe.CmpImportTable
                     // IMAGE_IMPORT_DESCRIPTOR records are 20 bytes apart. For block 3, for
                     // example, the record starts 60 bytes into the array.
                     int nOffset = k * 20;              // 表示 IMAGE_IMPORT_DESCRIPTOR 的偏移
-                    // SPECIAL_IMPORT_DESCRIPTOR records are 32 bytes apart. For block 3 the record
-                    // starts 96 bytes in. This stride must match the native layout, or every later
-                    // block is read from the wrong place.
-                    int nOffset1 = k * 32;             // 考虑到 SPECIAL_IMPORT_DESCRIPTOR 结构中包含了pDescriptor, 多了八个字节，所以这里不是20
+                    // SPECIAL_IMPORT_DESCRIPTOR records are Marshal.SizeOf of that struct apart. This
+                    // stride must match the native layout, or every later block is read from the
+                    // wrong place.
+                    int nOffset1 = k * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR));             // 考虑到 SPECIAL_IMPORT_DESCRIPTOR 结构中包含了四个指针，所以这里不是20
 
                     // A "-" stays here when this file has no block k. It then never equals a real
                     // module name, so the block is always shown as different.
@@ -153,7 +153,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pCurrent_Info_1, nOffset1), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecDllName = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nOffset2 = Marshal.SizeOf(SpecDllName) - 4;     // 这里之所以 - 4 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
+                        int nOffset2 = Marshal.SizeOf(SpecDllName) - IntPtr.Size;     // 这里之所以 - IntPtr.Size 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
                         IntPtr p = IntPtr.Add(SpecImportDesc.pSpecialDllName, nOffset2);
                         // dwNameSize is a byte count. The module name is copied as exactly that
                         // many bytes, with no search for a terminator.
@@ -191,7 +191,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pCurrent_Info_2, nOffset1), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecDllName = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nOffset2 = Marshal.SizeOf(SpecDllName) - 4;     // 这里之所以 - 4 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
+                        int nOffset2 = Marshal.SizeOf(SpecDllName) - IntPtr.Size;     // 这里之所以 - IntPtr.Size 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
                         IntPtr p = IntPtr.Add(SpecImportDesc.pSpecialDllName, nOffset2);
                         byte[] nByteOfName = new byte[SpecDllName.dwNameSize];
 
@@ -574,8 +574,8 @@ namespace BiShe.CmpImportTable
                 EXTERN_INFO_OF_IAT n1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(s1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
                 EXTERN_INFO_OF_IAT n2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(s2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
 
-                int nSizeOfTable = Marshal.SizeOf(s1) - 4;
-                int nSizeOfInfo = Marshal.SizeOf(n1) - 4;
+                int nSizeOfTable = Marshal.SizeOf(s1) - IntPtr.Size;
+                int nSizeOfInfo = Marshal.SizeOf(n1) - IntPtr.Size;
                 int nCount = (int)s1.dwDescriptorCount;
                 if (nCount < s2.dwDescriptorCount)
                 {
@@ -592,7 +592,7 @@ namespace BiShe.CmpImportTable
                 for (int k = 0; k < nCount; k++)
                 {
                     int nOffset = k * 20;              // 表示 IMAGE_IMPORT_DESCRIPTOR 的偏移
-                    int nOffset1 = k * 32;             // 考虑到 SPECIAL_IMPORT_DESCRIPTOR 结构中包含了pDescriptor, 多了八个字节，所以这里不是20
+                    int nOffset1 = k * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR));             // 考虑到 SPECIAL_IMPORT_DESCRIPTOR 结构中包含了四个指针，所以这里不是20
 
                     string strText1 = "-";
                     string strText2 = "-";
@@ -616,7 +616,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pCurrent_Info_1, nOffset1), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecDllName = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nOffset2 = Marshal.SizeOf(SpecDllName) - 4;     // 这里之所以 - 4 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
+                        int nOffset2 = Marshal.SizeOf(SpecDllName) - IntPtr.Size;     // 这里之所以 - IntPtr.Size 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
                         IntPtr p = IntPtr.Add(SpecImportDesc.pSpecialDllName, nOffset2);
 
                         byte[] nByteOfName = new byte[SpecDllName.dwNameSize];
@@ -645,7 +645,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pCurrent_Info_2, nOffset1), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecDllName = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nOffset2 = Marshal.SizeOf(SpecDllName) - 4;     // 这里之所以 - 4 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
+                        int nOffset2 = Marshal.SizeOf(SpecDllName) - IntPtr.Size;     // 这里之所以 - IntPtr.Size 是因为 SPECIAL_DLL_NAME 结构中的指针成员 pDllName 是指向一个字符数组，Marshal.PtrToStructure不能复制字符数组，所以需要skip这个成员
                         IntPtr p = IntPtr.Add(SpecImportDesc.pSpecialDllName, nOffset2);
                         byte[] nByteOfName = new byte[SpecDllName.dwNameSize];
 

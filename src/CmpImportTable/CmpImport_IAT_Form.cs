@@ -123,10 +123,10 @@ namespace BiShe.CmpImportTable
                 EXTERN_INFO_OF_IAT ExternInfo2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecialImport2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
 
                 // 用于偏移记录的成员
-                int nSpecialImportTableOffset = Marshal.SizeOf(SpecialImport1) - 4;
+                int nSpecialImportTableOffset = Marshal.SizeOf(SpecialImport1) - IntPtr.Size;
                 // The thunk data array uses the same rule: the extra IAT info address plus its
-                // marshaled size minus 4.
-                int nExternInfoOfIATOffset = Marshal.SizeOf(ExternInfo1) - 4;
+                // marshaled size minus IntPtr.Size.
+                int nExternInfoOfIATOffset = Marshal.SizeOf(ExternInfo1) - IntPtr.Size;
 
                 // 用于标识循环的次数
                 int nCount = (int)SpecialImport1.dwDescriptorCount;
@@ -163,9 +163,10 @@ namespace BiShe.CmpImportTable
 
                     // 偏移地址
                     int nOffSetToImportDescriptor = i * 20;
-                    // Each special descriptor entry is 32 bytes apart, so i = 3 gives offset 96.
+                    // Each special descriptor entry is Marshal.SizeOf(SPECIAL_IMPORT_DESCRIPTOR) bytes
+                    // apart.
                     // The two tables are indexed by the same i and must stay in step.
-                    int nOffSetToSpecialImportDescriptor = i * 32;
+                    int nOffSetToSpecialImportDescriptor = i * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                     // 存储DLL的名字信息
                     string strName1 = "-";
@@ -190,7 +191,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData1, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecialDllName1 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor1.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nSizeSpecialDllName1 = Marshal.SizeOf(SpecialDllName1) - 4;
+                        int nSizeSpecialDllName1 = Marshal.SizeOf(SpecialDllName1) - IntPtr.Size;
                         IntPtr szDest1 = IntPtr.Add(SpecialImportDescriptor1.pSpecialDllName, nSizeSpecialDllName1);
                         // The buffer length comes from dwNameSize. The bytes are decoded with the
                         // system default ANSI code page. A size of zero yields an empty string,
@@ -217,7 +218,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData2, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecialDllName2 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor2.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nSizeSpecialDllName2 = Marshal.SizeOf(SpecialDllName2) - 4;
+                        int nSizeSpecialDllName2 = Marshal.SizeOf(SpecialDllName2) - IntPtr.Size;
                         IntPtr szDest2 = IntPtr.Add(SpecialImportDescriptor2.pSpecialDllName, nSizeSpecialDllName2);
                         byte[] bytesDllName2 = new byte[SpecialDllName2.dwNameSize];
                         Marshal.Copy(szDest2, bytesDllName2, 0, (int)SpecialDllName2.dwNameSize);
@@ -451,8 +452,8 @@ namespace BiShe.CmpImportTable
                 EXTERN_INFO_OF_IAT ExternInfo2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecialImport2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
 
                 // 用于偏移记录的成员
-                int nSpecialImportTableOffset = Marshal.SizeOf(SpecialImport1) - 4;
-                int nExternInfoOfIATOffset = Marshal.SizeOf(ExternInfo1) - 4;
+                int nSpecialImportTableOffset = Marshal.SizeOf(SpecialImport1) - IntPtr.Size;
+                int nExternInfoOfIATOffset = Marshal.SizeOf(ExternInfo1) - IntPtr.Size;
 
                 // 用于标识循环的次数
                 int nCount = (int)SpecialImport1.dwDescriptorCount;
@@ -473,7 +474,7 @@ namespace BiShe.CmpImportTable
                 {
                     // 偏移地址
                     int nOffSetToImportDescriptor = i * 20;
-                    int nOffSetToSpecialImportDescriptor = i * 32;
+                    int nOffSetToSpecialImportDescriptor = i * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                     // 存储DLL的名字信息
                     string strName1 = "-";
@@ -496,7 +497,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData1, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
                         
                         SPECIAL_DLL_NAME SpecialDllName1 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor1.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nSizeSpecialDllName1 = Marshal.SizeOf(SpecialDllName1) - 4;
+                        int nSizeSpecialDllName1 = Marshal.SizeOf(SpecialDllName1) - IntPtr.Size;
                         IntPtr szDest1 = IntPtr.Add(SpecialImportDescriptor1.pSpecialDllName, nSizeSpecialDllName1);
                         byte[] bytesDllName1 = new byte[SpecialDllName1.dwNameSize];
                         Marshal.Copy(szDest1, bytesDllName1, 0, (int)SpecialDllName1.dwNameSize);
@@ -516,7 +517,7 @@ namespace BiShe.CmpImportTable
                         SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData2, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecialDllName2 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor2.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                        int nSizeSpecialDllName2 = Marshal.SizeOf(SpecialDllName2) - 4;
+                        int nSizeSpecialDllName2 = Marshal.SizeOf(SpecialDllName2) - IntPtr.Size;
                         IntPtr szDest2 = IntPtr.Add(SpecialImportDescriptor2.pSpecialDllName, nSizeSpecialDllName2);
                         byte[] bytesDllName2 = new byte[SpecialDllName2.dwNameSize];
                         Marshal.Copy(szDest2, bytesDllName2, 0, (int)SpecialDllName2.dwNameSize);

@@ -64,10 +64,10 @@ namespace BiShe.CmpImportTable
             ExternIAT1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecImptTable1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
             ExternIAT2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecImptTable2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
 
-            // The last 4 bytes of each structure sit where the trailing array begins, so the array
-            // starts at the structure size minus 4.
-            int offset1 = Marshal.SizeOf(SpecImptTable1) - 4;
-            int offset2 = Marshal.SizeOf(ExternIAT1) - 4;
+            // The last pointer member of each structure sits where the trailing array begins, so
+            // the array starts at the structure size minus IntPtr.Size.
+            int offset1 = Marshal.SizeOf(SpecImptTable1) - IntPtr.Size;
+            int offset2 = Marshal.SizeOf(ExternIAT1) - IntPtr.Size;
 
             int descCount1 = (int)SpecImptTable1.dwDescriptorCount;
             int descCount2 = (int)SpecImptTable2.dwDescriptorCount;
@@ -120,9 +120,9 @@ namespace BiShe.CmpImportTable
                 String DllName = "-";
 
                 //定义临时变量以获得模块的名称
-                SPECIAL_IMPORT_DESCRIPTOR ImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(SpecImptDescBase + i*32, typeof(SPECIAL_IMPORT_DESCRIPTOR));
+                SPECIAL_IMPORT_DESCRIPTOR ImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(SpecImptDescBase + i * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR)), typeof(SPECIAL_IMPORT_DESCRIPTOR));
                 SPECIAL_DLL_NAME SpecialDllName = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(ImportDesc.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
-                int offset3 = Marshal.SizeOf(SpecialDllName) - 4;
+                int offset3 = Marshal.SizeOf(SpecialDllName) - IntPtr.Size;
                 IntPtr SpecDllNameBase = ImportDesc.pSpecialDllName + offset3;
                 // The name is copied using its stored byte count rather than read up to a
                 // terminator, so the string holds exactly dwNameSize bytes.
@@ -151,9 +151,9 @@ namespace BiShe.CmpImportTable
             //给予指定的模块特殊导入表描述的索引，然后查找其IMPORT_BY_NAME结构来显示详细信息
             IntPtr pHintNameBase;
             int HintNameCount = 0;
-            // Row index times the 32-byte descriptor stride gives the descriptor address, matching
+            // Row index times the descriptor stride gives the descriptor address, matching
             // how AddModuleInfo filled the list.
-            IntPtr ptmp = IntPtr.Add(this.g_pSpecialImportDescBase,ModuleSelectIndex*32);
+            IntPtr ptmp = IntPtr.Add(this.g_pSpecialImportDescBase,ModuleSelectIndex * Marshal.SizeOf(typeof(SPECIAL_IMPORT_DESCRIPTOR)));
             SPECIAL_IMPORT_DESCRIPTOR SpecialDllImportDesc = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptmp, typeof(SPECIAL_IMPORT_DESCRIPTOR));
             SPECIAL_IMPORT_BY_NAME pSpImt_byName;
 
