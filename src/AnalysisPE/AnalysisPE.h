@@ -296,8 +296,64 @@ struct CMP_IMPORT_TABLE
 };
 
 // 分配一个带占位字段的结构和其后的内联数据：数据从 offset 处开始，共 dataSize 字节
-#define ALLOC_INLINE(type, field, dataSize) ((type*)AllocGlobal(offsetof(type, field) + (dataSize) + 1))
+// （至少分配整个结构体的大小，因为 C# 的 PtrToStructure 会读入整个结构体）
+#define ALLOC_INLINE(type, field, dataSize) ((type*)AllocGlobal(sizeof(type) + (dataSize) + 1))
 #define INLINE_DATA(ptr, type, field) ((uint8_t*)(ptr) + offsetof(type, field))
+
+// 导出表。导出模块名紧跟在 4 字节的 dwNameSize 之后；其余各表的数组从指针占位字段处开始
+struct EXPORT_DLL_NAME
+{
+    uint32_t dwNameSize;
+    char*    chName;
+};
+
+struct EXPORT_TABLE_ARRAY               // EXPORT_FUNCTION_ADDRESS_TABLE 等四种表的共同形式
+{
+    uint32_t dwCount;
+    uint32_t dwTotalSize;
+    void*    pData;                     // 数组从这里（+8）开始
+};
+
+#pragma pack(push, 1)
+struct FUNCTION_PARTIAL_CODE
+{
+    uint32_t dwPartialCodeSize;
+    uint8_t  PartialCode[20];
+};
+#pragma pack(pop)
+
+struct EXPORT_FUNCTION_PARTIAL_CODE_TABLE
+{
+    uint32_t dwFunctionCount;
+    FUNCTION_PARTIAL_CODE* FunctionPartialCode;     // FUNCTION_PARTIAL_CODE 数组从这里（+8）开始
+};
+
+struct SPECIAL_EXPORT_DIRECTORY
+{
+    uint32_t IsEmpty;                   // 5：有导出表；0：没有导出表
+    uint32_t dwExportDllNameTotalSize;
+    uint32_t dwFunctionsAddressTableTotalSize;
+    uint32_t dwNameAddressTableTotalSize;
+    uint32_t dwNameOrdinalTableTotalSize;
+    uint32_t dwNameStringTableTotalSize;
+    uint32_t dwPartialCodeTableTotalSize;
+    EXPORT_DLL_NAME*    pExportDllName;
+    EXPORT_TABLE_ARRAY* pFunctionAddressTable;
+    EXPORT_TABLE_ARRAY* pNameAddressTable;
+    EXPORT_TABLE_ARRAY* pNameOrdinalTable;
+    EXPORT_TABLE_ARRAY* pNameStringTable;
+    EXPORT_FUNCTION_PARTIAL_CODE_TABLE* pPartialCodeTable;
+    IMAGE_EXPORT_DIRECTORY ExportDirectory;
+};
+
+struct CMP_EXPORT_TABLE
+{
+    uint32_t IsEqual;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    SPECIAL_EXPORT_DIRECTORY SpecialExportDirectory1;
+    SPECIAL_EXPORT_DIRECTORY SpecialExportDirectory2;
+};
 
 // ---------------- 库内部 ----------------
 struct PE_FILE

@@ -184,26 +184,26 @@ namespace BiShe.CmpExportTable
             dwNameAddrCount = 0;
             Int32 nBase = ( Int32 )SpecialExportDirectory.ExportDirectory.Base;
             
-            // Each table starts with a count. The first entry lies at the struct size minus 4
-            // bytes past the table pointer, and that offset is worked out separately for each
-            // table type.
+            // Each table starts with a count. The first entry lies at the struct size minus
+            // IntPtr.Size bytes past the table pointer, and that offset is worked out separately
+            // for each table type.
             EXPORT_FUNCTION_NAME_STRING_TABLE NameArray = ( EXPORT_FUNCTION_NAME_STRING_TABLE )Marshal.PtrToStructure( SpecialExportDirectory.pNameStringTable, typeof( EXPORT_FUNCTION_NAME_STRING_TABLE ) );
             dwNameCount = ( Int32 )NameArray.dwExportFunctionNameCount;
-            Int32 nNameCountFieldLen = Marshal.SizeOf( NameArray ) - 4;
+            Int32 nNameCountFieldLen = Marshal.SizeOf( NameArray ) - IntPtr.Size;
             pNameStringTableStart = SpecialExportDirectory.pNameStringTable + nNameCountFieldLen;
 
             EXPORT_FUNCTION_NAME_ORDINAL_TABLE OrdNameArray = ( EXPORT_FUNCTION_NAME_ORDINAL_TABLE )Marshal.PtrToStructure( SpecialExportDirectory.pNameOrdinalTable, typeof( EXPORT_FUNCTION_NAME_ORDINAL_TABLE ) );
-            Int32 nOrdinalFieldLen = Marshal.SizeOf( OrdNameArray ) - 4;
+            Int32 nOrdinalFieldLen = Marshal.SizeOf( OrdNameArray ) - IntPtr.Size;
             pNameOrdinalTableStart = SpecialExportDirectory.pNameOrdinalTable + nOrdinalFieldLen;
 
             EXPORT_FUNCTION_ADDRESS_TABLE FunctionArray = ( EXPORT_FUNCTION_ADDRESS_TABLE )Marshal.PtrToStructure( SpecialExportDirectory.pFunctionAddressTable, typeof( EXPORT_FUNCTION_ADDRESS_TABLE ) );
             dwFuncAddrCount = ( Int32 )FunctionArray.dwFunctionAddressCount;
-            Int32 nFuncFieldLen = Marshal.SizeOf( FunctionArray ) - 4;
+            Int32 nFuncFieldLen = Marshal.SizeOf( FunctionArray ) - IntPtr.Size;
             pFuncAddrTableStart = SpecialExportDirectory.pFunctionAddressTable + nFuncFieldLen;
 
             EXPORT_FUNCTION_NAME_ADDRESS_TABLE NameAddrArray = ( EXPORT_FUNCTION_NAME_ADDRESS_TABLE )Marshal.PtrToStructure( SpecialExportDirectory.pNameAddressTable, typeof( EXPORT_FUNCTION_NAME_ADDRESS_TABLE ) );
             dwNameAddrCount = ( Int32 )NameAddrArray.dwNameAddressCount;
-            Int32 nNameAddrFieldLen = Marshal.SizeOf( NameAddrArray ) - 4;
+            Int32 nNameAddrFieldLen = Marshal.SizeOf( NameAddrArray ) - IntPtr.Size;
             pNameAddrTableStart = SpecialExportDirectory.pNameAddressTable + nNameAddrFieldLen;
 
             // FullRowSelect and GridLines are set after the columns are added and before any rows

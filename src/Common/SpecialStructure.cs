@@ -145,56 +145,41 @@ namespace BiShe.Common
     #region 导出表
      
     /// <summary>
-    /// Offsets step by 4, so IntPtr must be 4 bytes. The layout only holds in a 32-bit process; on
-    /// 64-bit the pointers would overlap.
+    /// Sequential, so each pointer takes IntPtr.Size bytes at its natural alignment, as in the
+    /// native twin of this structure.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
     public struct SPECIAL_EXPORT_DIRECTORY
     {
          
-        [FieldOffset(0 * 4)]
         public UInt32 IsEmpty;
          
-        [FieldOffset(1 * 4)]
         public UInt32 dwExportDllNameTotalSize;
          
-        [FieldOffset(2 * 4)]
         public UInt32 dwFunctionsAddressTableTotalSize;
          
-        [FieldOffset(3 * 4)]
         public UInt32 dwNameAddressTableTotalSize;
          
-        [FieldOffset(4 * 4)]
         public UInt32 dwNameOrdinalTableTotalSize;
          
-        [FieldOffset(5 * 4)]
         public UInt32 dwNameStringTableTotalSize;
          
-        [FieldOffset(6 * 4)]
         public UInt32 dwPartialCodeTableTotalSize;
          
-        [FieldOffset(7 * 4)]
         public IntPtr pExportDllName;
          
-        [FieldOffset(8 * 4)]
         public IntPtr pFunctionAddressTable;
          
-        [FieldOffset(9 * 4)]
         public IntPtr pNameAddressTable;
          
-        [FieldOffset(10 * 4)]
         public IntPtr pNameOrdinalTable;
          
-        [FieldOffset(11 * 4)]
         public IntPtr pNameStringTable;
          
-        [FieldOffset(12 * 4)]
         public IntPtr pPartialCodeTable;
          
         /// <summary>
-        /// Starts at 13 * 4 = 52, directly after the seven size fields and six pointers.
+        /// Comes directly after the seven size fields and six pointers.
         /// </summary>
-        [FieldOffset(13 * 4)]
         public IMAGE_EXPORT_DIRECTORY ExportDirectory;
     };
 
@@ -331,7 +316,8 @@ namespace BiShe.Common
     #region 文件比较
      
     /// <summary>
-    /// Same 4-byte pointer assumption as SPECIAL_EXPORT_DIRECTORY.
+    /// Pointers at 4-byte steps: no reader uses them, and the native twin keeps a 32-bit slot at
+    /// each of those offsets, so the fields that are read line up.
     /// </summary>
     [StructLayout(LayoutKind.Explicit)]
     public struct CMP_RESOURCE_TABLE
