@@ -68,11 +68,11 @@ namespace BiShe
                     if (fileBuffer.ToInt32() != 0)
                     {
                         RESOURCE_ICON IconData = (RESOURCE_ICON)Marshal.PtrToStructure(fileBuffer, typeof(RESOURCE_ICON));
-                        // The icon bytes are read starting 4 bytes before the end of
-                        // RESOURCE_ICON, so its last 4-byte field is where the data begins. For
-                        // example, if the struct were 12 bytes long, the dump would start at
-                        // offset 8.
-                        int pos = (int)Marshal.SizeOf(IconData) - 4;
+                        // The icon bytes are read starting IntPtr.Size bytes before the end of
+                        // RESOURCE_ICON, so its last pointer field is where the data begins. For
+                        // example, with the struct 24 bytes long and 8-byte pointers, the dump
+                        // starts at offset 16.
+                        int pos = (int)Marshal.SizeOf(IconData) - IntPtr.Size;
                         pTheFirstData = fileBuffer + pos;
                         dwSize = (int)IconData.dwIconSize;
                         sbHex.Clear();
@@ -135,7 +135,7 @@ namespace BiShe
                     if (fileBuffer.ToInt32() != 0)
                     {
                         RESOURCE_ICON IconData = (RESOURCE_ICON)Marshal.PtrToStructure(fileBuffer, typeof(RESOURCE_ICON));
-                        int pos = (int)Marshal.SizeOf(IconData) - 4;
+                        int pos = (int)Marshal.SizeOf(IconData) - IntPtr.Size;
                         pTheFirstData = fileBuffer + pos;
                         length = (int)IconData.dwIconSize;
                         sbHex2.Clear();

@@ -355,6 +355,58 @@ struct CMP_EXPORT_TABLE
     SPECIAL_EXPORT_DIRECTORY SpecialExportDirectory2;
 };
 
+// 资源表。C# 中为显式排布，指针占 4 字节的槽位
+struct CMP_RESOURCE_TABLE
+{
+    uint32_t IsEqual;
+    uint32_t pvBaseAddress1;
+    uint32_t pvBaseAddress2;
+    uint32_t dwSpecialResourceTableTotalSize1;
+    uint32_t dwSpecialResourceTableTotalSize2;
+    uint32_t pDirectoryEntryTable1;
+    uint32_t pDirectoryEntryTable2;
+    IMAGE_RESOURCE_DIRECTORY ResourceDirectory1;
+    IMAGE_RESOURCE_DIRECTORY ResourceDirectory2;
+};
+
+// 第一个图标的数据从 bIcon 处开始
+struct RESOURCE_ICON
+{
+    void*    pvBaseAddress;
+    uint32_t dwIconSize;
+    uint8_t* bIcon;
+};
+
+// 重定位表：每个重定位块一个 SPECIAL_BASE_RELOCATION，ppSpecialBaseReloc 指向它们的指针数组
+struct SPECIAL_BASE_RELOCATION
+{
+    void*    pvBaseAddress;
+    char     szSectionName[260];
+    uint32_t dwCount;
+    uint32_t VirtualAddress;
+    uint32_t SizeOfBlock;
+    uint16_t* TypeOffset;
+};
+
+struct SPECIAL_RELOCATION_TABLE
+{
+    uint32_t dwSpecialBaseRelocCount;
+    SPECIAL_BASE_RELOCATION** ppSpecialBaseReloc;
+};
+
+struct CMP_RELOCATION_TABLE
+{
+    uint32_t IsEqual;
+    uint32_t IsEmpty1;
+    uint32_t IsEmpty2;
+    void*    pvBaseAddress1;
+    void*    pvBaseAddress2;
+    uint32_t dwSpecialRelocTableTotalSize1;
+    uint32_t dwSpecialRelocTableTotalSize2;
+    SPECIAL_RELOCATION_TABLE* pSpecialRelocTable1;
+    SPECIAL_RELOCATION_TABLE* pSpecialRelocTable2;
+};
+
 // ---------------- 库内部 ----------------
 struct PE_FILE
 {
