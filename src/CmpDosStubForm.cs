@@ -41,7 +41,7 @@ namespace BiShe
         }
 
         /// <summary>
-        /// 把 DOS 存根的字节格式化为十六进制，每行 16 个字节
+        /// 把 DOS 存根的字节格式化为十六进制，每行 8 个字节
         /// </summary>
         private static string FormatStub(IntPtr pvDosStub, uint dwSize)
         {
@@ -55,7 +55,7 @@ namespace BiShe
             for (int i = 0; i < bytes.Length; i++)
             {
                 sb.AppendFormat("{0:X2} ", bytes[i]);
-                if (15 == i % 16)
+                if (7 == i % 8)
                 {
                     sb.Append("\r\n");
                 }

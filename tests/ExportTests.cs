@@ -63,7 +63,7 @@ namespace BiShe.Tests
             Assert.Equal(1, FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual));
 
             FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
-            string text = (string)FormHelper.Call(form, "BuildOutputText");
+            string text = FormHelper.OutputText(form);
             Assert.Contains("0x0003 Mul", text);
             Assert.DoesNotContain("Add", text);
             form.Close();

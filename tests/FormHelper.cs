@@ -82,11 +82,12 @@ namespace BiShe.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each message box it shows, so that none hangs the run.
-        /// A GotoPageForm it opens gets pageNumber typed in and 确定 clicked. Returns the caption
-        /// and message text of each box.
+        /// Runs the action and answers each dialog it shows, so that none hangs the run: a message
+        /// box is closed, a GotoPageForm gets answer typed in and 确定 clicked, a save dialog gets
+        /// answer as the file name and Save clicked. Returns the caption and message text of each
+        /// message box.
         /// </summary>
-        public static List<string> MessageBoxes(Action action, string pageNumber = null)
+        public static List<string> Dialogs(Action action, string answer = null)
         {
             List<string> seen = new List<string>();
             Timer timer = new Timer();
@@ -103,8 +104,13 @@ namespace BiShe.Tests
                     }
                     else if (f is GotoPageForm && f.Visible)
                     {
-                        Field<TextBox>(f, "tbPageNumber").Text = pageNumber;
+                        Field<TextBox>(f, "tbPageNumber").Text = answer;
                         Field<Button>(f, "btnOK").PerformClick();
+                    }
+                    else if (f.GetType().Name == "DialogForm" && f.Text == "Save As" && f.Visible)
+                    {
+                        All(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = answer;
+                        All(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
                     }
                 }
             };
@@ -119,6 +125,20 @@ namespace BiShe.Tests
                 timer.Dispose();
             }
             return seen;
+        }
+
+        /// <summary>
+        /// Clicks a form's save-to-text item, answers its save dialog with a new file, and
+        /// returns what was written.
+        /// </summary>
+        public static string OutputText(Form form, string handler = "ToolStripMenuItem_Output_Click")
+        {
+            string path = Path.Combine(Path.GetTempPath(), "pecompare-output-" + Guid.NewGuid().ToString("N") + ".txt");
+            List<string> boxes = Dialogs(() => Click(form, handler), path);
+            Xunit.Assert.Empty(boxes);
+            string text = File.ReadAllText(path);
+            File.Delete(path);
+            return text;
         }
 
         /// <summary>

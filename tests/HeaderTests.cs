@@ -31,6 +31,9 @@ namespace BiShe.Tests
 
                 FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
                 Assert.Equal(0, FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_Equal));
+                string text = FormHelper.OutputText(form);
+                Assert.Contains("[e_csum]", text);
+                Assert.DoesNotContain("[e_magic]", text);
             }
         }
 
@@ -51,13 +54,13 @@ namespace BiShe.Tests
             {
                 Assert.Equal(1, FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual));
                 Assert.Equal(1, FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_Equal));
-                Assert.Contains(FormHelper.Texts(form), t => t.StartsWith("0E 1F BA 0E 00 B4 09 CD 21 B8 01 4C CD 21 54 68"));
+                Assert.Contains(FormHelper.Texts(form), t => t.StartsWith("0E 1F BA 0E 00 B4 09 CD \r\n21 B8 01 4C CD 21 54 68"));
 
                 FormHelper.Click(form, "ToolStripMenuItem_ShowProfesstional_Click");
                 Assert.Contains("[dwDosStubSize]", FormHelper.Texts(form));
 
                 FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
-                string text = (string)FormHelper.Call(form, "BuildOutputText");
+                string text = FormHelper.OutputText(form);
                 Assert.Contains("NOT EQUAL", text);
                 Assert.DoesNotContain("[dwDosStubSize]", text);
             }
@@ -90,15 +93,18 @@ namespace BiShe.Tests
             Assert.Equal(0x2102, GlobalResourceClass.g_CmpFileHeader.FileHeader1.Characteristics & 0x2102);
             Assert.Contains("0x014C", FormHelper.Texts(fileForm));
             Assert.True(FormHelper.Pictures(fileForm, CommonClass.g_Bitmap_Picture_NotEqual) >= 2);
+            Assert.Contains("[NumberOfSections]", FormHelper.OutputText(fileForm));
 
             CmpOptionalHeaderForm optionalForm = Application.OpenForms.OfType<CmpOptionalHeaderForm>().Last();
             Assert.Equal(0x10B, GlobalResourceClass.g_CmpOptionalHeader.OptionalHeader2.Magic);
             Assert.Contains("0x010B", FormHelper.Texts(optionalForm));
+            Assert.Contains("0x010B", FormHelper.OutputText(optionalForm));
 
             CmpDataDirectoryForm dataForm = Application.OpenForms.OfType<CmpDataDirectoryForm>().Last();
             Assert.NotEqual(0u, GlobalResourceClass.g_CmpDataDirectory.DataDirectory1.ExportTable.VirtualAddress);
             Assert.Equal(0u, GlobalResourceClass.g_CmpDataDirectory.DataDirectory2.ExportTable.VirtualAddress);
             Assert.True(FormHelper.Pictures(dataForm, CommonClass.g_Bitmap_Picture_NotEqual) >= 2);
+            Assert.Contains("NOT EQUAL", FormHelper.OutputText(dataForm));
 
             fileForm.Close();
             optionalForm.Close();
@@ -122,7 +128,7 @@ namespace BiShe.Tests
 
                 FormHelper.Click(form, "ToolStripMenuItem_SourceSection_Click");
                 FormHelper.Click(form, "ToolStripMenuItem_DestinationSection_Click");
-                string text = (string)FormHelper.Call(form, "BuildOutputText");
+                string text = FormHelper.OutputText(form);
                 Assert.Contains("[VirtualAddress]", text);
             }
 

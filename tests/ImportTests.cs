@@ -45,7 +45,7 @@ namespace BiShe.Tests
                 Assert.Contains("SHELL32.dll", texts);
 
                 FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
-                string text = (string)FormHelper.Call(form, "BuildOutputText");
+                string text = FormHelper.OutputText(form);
                 Assert.Contains("USER32.dll", text);
                 Assert.DoesNotContain("KERNEL32.dll", text);
             }
@@ -81,6 +81,7 @@ namespace BiShe.Tests
             FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
             Assert.Equal(1, FormHelper.Field<int>(form, "g_nCurrentPage"));
             Assert.Contains("msvcrt.dll", FormHelper.Texts(form));
+            Assert.Contains("MessageBoxA", FormHelper.OutputText(form));
             form.Close();
         }
 
@@ -91,14 +92,15 @@ namespace BiShe.Tests
             Assert.Contains("KERNEL32.dll", FormHelper.Texts(form));
             Assert.Equal(0, FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual));
 
-            List<string> boxes = FormHelper.MessageBoxes(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), "99");
+            List<string> boxes = FormHelper.Dialogs(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), "99");
             Assert.Equal(new[] { "提示: 跳转页码不合法，请输入正确的页码！" }, boxes);
             Assert.Equal(0, FormHelper.Field<int>(form, "g_nCurrentPage"));
 
-            Assert.Empty(FormHelper.MessageBoxes(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), "3"));
+            Assert.Empty(FormHelper.Dialogs(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), "3"));
             Assert.Equal(2, FormHelper.Field<int>(form, "g_nCurrentPage"));
             Assert.Contains("SHELL32.dll", FormHelper.Texts(form));
             Assert.True(FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual) > 0);
+            Assert.Contains("USER32.dll", FormHelper.OutputText(form));
             form.Close();
         }
 
@@ -113,6 +115,9 @@ namespace BiShe.Tests
             List<string> texts = FormHelper.Texts(form);
             Assert.DoesNotContain("msvcrt.dll", texts);
             Assert.Contains("USER32.dll", texts);
+            string text = FormHelper.OutputText(form);
+            Assert.Contains("SHELL32.dll", text);
+            Assert.DoesNotContain("msvcrt.dll", text);
             form.Close();
         }
 

@@ -40,6 +40,8 @@ namespace BiShe.Tests
                 string table = FormHelper.Field<TextBox>(form, "tbCmpResource_Data1").Text;
                 Assert.StartsWith("00 00 00 00 00 00 00 00  00 00 00 00 00 00 02 00", table);
                 Assert.NotEqual("0 Bytes", FormHelper.Field<TextBox>(form, "tbIconResourceSize1").Text);
+                Assert.Equal(table, FormHelper.OutputText(form, "ToolStripMenuItem_SaveSource_Click"));
+                Assert.Equal("没有图标资源！", FormHelper.OutputText(form, "ToolStripMenuItem_SaveDestination_Click"));
             }
         }
 
@@ -81,7 +83,7 @@ namespace BiShe.Tests
                 Assert.Equal(1, FormHelper.Field<int>(form, "g_nCurrentPage"));
                 Assert.Contains(string.Format("重定位块序号  [ 2/{0} ]", blocks), FormHelper.Texts(form));
 
-                List<string> boxes = FormHelper.MessageBoxes(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), (blocks + 1).ToString());
+                List<string> boxes = FormHelper.Dialogs(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), (blocks + 1).ToString());
                 Assert.Equal(new[] { "提示: 跳转页码不合法，请输入正确的页码！" }, boxes);
                 Assert.Equal(1, FormHelper.Field<int>(form, "g_nCurrentPage"));
             }
@@ -101,7 +103,7 @@ namespace BiShe.Tests
                 Assert.Contains("-", FormHelper.Texts(form));
 
                 FormHelper.Click(form, "ToolStripMenuItem_ShowProfesstional_Click");
-                string text = (string)FormHelper.Call(form, "BuildOutputText");
+                string text = FormHelper.OutputText(form);
                 Assert.Contains("[VirtualAddress]", text);
                 Assert.Contains("NOT EQUAL", text);
             }

@@ -49,6 +49,19 @@ namespace BiShe.CmpExportTable
         }
 
         /// <summary>
+        /// 一张 4 字节地址（RVA）表的各行
+        /// </summary>
+        protected static string[] ReadAddressRows(IntPtr pTable)
+        {
+            string[] values = new string[TableCount(pTable)];
+            for (int i = 0; i < values.Length; i++)
+            {
+                values[i] = string.Format("0x{0:X8}", Marshal.ReadInt32(TableStart(pTable) + 4 * i));
+            }
+            return values;
+        }
+
+        /// <summary>
         /// 取得两个文件的各行：较短的一方以 "-" 补齐；以及各行的标题
         /// </summary>
         private void GetRows(out string[] strTitles, out string[] ValueString1, out string[] ValueString2)

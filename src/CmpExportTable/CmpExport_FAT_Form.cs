@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using BiShe.Common;
 
 namespace BiShe.CmpExportTable
@@ -18,13 +17,7 @@ namespace BiShe.CmpExportTable
 
         protected override string[] GetValueStrings(SPECIAL_EXPORT_DIRECTORY special)
         {
-            int nCount = TableCount(special.pFunctionAddressTable);
-            string[] values = new string[nCount];
-            for (int i = 0; i < nCount; i++)
-            {
-                values[i] = string.Format("0x{0:X8}", Marshal.ReadInt32(TableStart(special.pFunctionAddressTable) + 4 * i));
-            }
-            return values;
+            return ReadAddressRows(special.pFunctionAddressTable);
         }
     }
 }
