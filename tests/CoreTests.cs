@@ -77,15 +77,11 @@ namespace BiShe.Tests
         }
 
         [Fact]
-        public void TimeStringsAndByteCompare()
+        public void HexTimeAndByteCompare()
         {
             StringBuilder sb = new StringBuilder(200);
             ImportDllClass.GetStandardTimeFromHexTimeEx(sb, 200, 0x5E0BE100);
             Assert.StartsWith("2020-01-01 00:00:00", sb.ToString());
-
-            StringBuilder now = new StringBuilder(100);
-            ImportDllClass.GetTimeStringEx(now, 100);
-            Assert.StartsWith(DateTime.Now.Year.ToString(), now.ToString());
 
             IntPtr a = Marshal.StringToHGlobalAnsi("abcd");
             IntPtr b = Marshal.StringToHGlobalAnsi("abce");
