@@ -261,8 +261,10 @@ EXPORT_API uint32_t DestroyGlobalResourceEx()
 
 EXPORT_API uint32_t InitializeGlobalResourceEx(const char* pszFileName1, const char* pszFileName2)
 {
-    // 再次初始化时先释放上一对文件
-    DestroyGlobalResourceEx();
+    // 再次初始化时先关闭上一对文件；已交出的缓冲区留到 DestroyGlobalResourceEx 时才释放
+    CloseFile(&g_PeFile[0]);
+    CloseFile(&g_PeFile[1]);
+    memset(&g_OpenedFile, 0, sizeof(g_OpenedFile));
     const char* names[2] = { pszFileName1 == NULL ? "" : pszFileName1, pszFileName2 == NULL ? "" : pszFileName2 };
     for (int i = 0; i < 2; i++)
     {

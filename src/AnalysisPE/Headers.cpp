@@ -63,10 +63,12 @@ EXPORT_API CMP_DOS_STUB* GetCmpImageDosStubEx()
         {
             continue;
         }
-        // DOS 存根是 DOS 头结尾到 e_lfanew 之间的字节
+        // DOS 存根是 DOS 头结尾到 e_lfanew 之间的字节，复制一份，文件关闭后仍可读
+        uint32_t size = (uint32_t)dos->e_lfanew - sizeof(IMAGE_DOS_HEADER);
         *bases[n - 1] = pe->pView + sizeof(IMAGE_DOS_HEADER);
-        *stubs[n - 1] = pe->pView + sizeof(IMAGE_DOS_HEADER);
-        *sizes[n - 1] = (uint32_t)dos->e_lfanew - sizeof(IMAGE_DOS_HEADER);
+        *stubs[n - 1] = AllocGlobal(size);
+        memcpy(*stubs[n - 1], pe->pView + sizeof(IMAGE_DOS_HEADER), size);
+        *sizes[n - 1] = size;
     }
     g_CmpDosStub.IsEqual = Differ(g_CmpDosStub.pvDosStub1, g_CmpDosStub.dwDosStubSize1,
                                   g_CmpDosStub.pvDosStub2, g_CmpDosStub.dwDosStubSize2);
