@@ -103,22 +103,18 @@ namespace BiShe
                     }
 
                     string strTmpTitle = (1 == this.g_nVersion) ? this.strPropertyPro[iter1] : this.strProperty[iter1];
-                    AddCompareRow(myPanel, strTmpTitle, ValueString1[iter1], ValueString2[iter1], v_topY);
+                    TextBox[] tbValues = AddCompareRow(myPanel, strTmpTitle, ValueString1[iter1], ValueString2[iter1], v_topY);
 
                     // 存根的字节用多行文本框显示
                     int nHeight = 21;
                     if (1 == iter1)
                     {
                         nHeight = 200;
-                        foreach (Control c in myPanel.Controls)
+                        foreach (TextBox tb in tbValues)
                         {
-                            TextBox tb = c as TextBox;
-                            if (tb != null && tb.Top == v_topY)
-                            {
-                                tb.Multiline = true;
-                                tb.ScrollBars = ScrollBars.Vertical;
-                                tb.Size = new Size(120, nHeight);
-                            }
+                            tb.Multiline = true;
+                            tb.ScrollBars = ScrollBars.Vertical;
+                            tb.Size = new Size(120, nHeight);
                         }
                     }
                     v_topY = v_topY + nHeight + 10;

@@ -89,9 +89,9 @@ namespace BiShe
         }
 
         /// <summary>
-        /// 在面板中添加一行：属性、两个文件的值和比较结果的图片
+        /// 在面板中添加一行：属性、两个文件的值和比较结果的图片。返回两个值的文本框
         /// </summary>
-        protected void AddCompareRow(Panel myPanel, string strTitle, string strValue1, string strValue2, int y)
+        protected TextBox[] AddCompareRow(Panel myPanel, string strTitle, string strValue1, string strValue2, int y)
         {
             Label lb = new Label();
             lb.Text = strTitle;
@@ -118,6 +118,7 @@ namespace BiShe
             pb.SizeMode = PictureBoxSizeMode.StretchImage;
             pb.Image = (strValue1 == strValue2) ? CommonClass.g_Bitmap_Picture_Equal : CommonClass.g_Bitmap_Picture_NotEqual;
             myPanel.Controls.Add(pb);
+            return new TextBox[] { tb1, tb2 };
         }
 
         /// <summary>
