@@ -91,7 +91,7 @@ namespace BiShe
                 return values;
             }
             IMAGE_SECTION_HEADER h = headers[index];
-            values[0] = h.Name;
+            values[0] = Encoding.Default.GetString(h.Name).Split('\0')[0];
             values[1] = string.Format("0x{0:X8}", h.VirtualSize);
             values[2] = string.Format("0x{0:X8}", h.VirtualAddress);
             values[3] = string.Format("0x{0:X8}", h.SizeOfRawData);

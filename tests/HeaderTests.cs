@@ -123,6 +123,7 @@ namespace BiShe.Tests
                 var texts = FormHelper.Texts(form);
                 Assert.Contains(".text", texts);
                 Assert.Contains(".reloc", texts);
+                Assert.Contains(".eh_fram", texts);
                 Assert.Contains("-", texts);
                 Assert.True(FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual) > 0);
 

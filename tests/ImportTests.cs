@@ -82,6 +82,17 @@ namespace BiShe.Tests
             Assert.Equal(1, FormHelper.Field<int>(form, "g_nCurrentPage"));
             Assert.Contains("msvcrt.dll", FormHelper.Texts(form));
             Assert.Contains("MessageBoxA", FormHelper.OutputText(form));
+
+            FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
+            FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
+            Assert.Equal(2, FormHelper.Field<int>(form, "g_nCurrentPage"));
+            Assert.Contains("USER32.dll", FormHelper.Texts(form));
+
+            // KERNEL32 has the same count and first name in both files; a later name differs.
+            FormHelper.Click(form, "ToolStripMenuItem_PrePage_Click");
+            FormHelper.Click(form, "ToolStripMenuItem_PrePage_Click");
+            FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
+            Assert.Contains("KERNEL32.dll", FormHelper.Texts(form));
             form.Close();
         }
 

@@ -227,9 +227,10 @@ namespace BiShe.CmpImportTable
                     // 如果显示全部，或者模块名字不匹配，或者序号/函数名数组不匹配
                     if (strText1.Equals(strText2))
                     {
-                        // Lengths are passed as the count times 4. A return value of 2 is taken to
+                        // Each HINT_AND_NAME record takes 202 bytes, so the lengths are the count times
+                        // 202 and the whole arrays are compared. A return value of 2 is taken to
                         // mean that both arrays match.
-                        uint nReturnNumber = CompareStringInBytesEx(pFirstNameArray, (uint)nImportNameCount * 4, pSecondNameArray, (uint)nImportNameCount_2nd * 4);
+                        uint nReturnNumber = CompareStringInBytesEx(pFirstNameArray, (uint)nImportNameCount * 202, pSecondNameArray, (uint)nImportNameCount_2nd * 202);
                         // Skipping needs both a full match and g_nShow == 0. With show-all (1),
                         // every block is drawn.
                         if ((2 == nReturnNumber) && (0 == g_nShow))
@@ -679,7 +680,7 @@ namespace BiShe.CmpImportTable
                     {
                         // The same match rule as on screen. A block is left out only when the
                         // names are equal, the arrays compare as 2 and g_nShow is 0.
-                        uint nReturnNumber = CompareStringInBytesEx(pFirstNameArray, (uint)nImportNameCount * 4, pSecondNameArray, (uint)nImportNameCount_2nd * 4);
+                        uint nReturnNumber = CompareStringInBytesEx(pFirstNameArray, (uint)nImportNameCount * 202, pSecondNameArray, (uint)nImportNameCount_2nd * 202);
                         if ((2 == nReturnNumber) && (0 == g_nShow))
                         {
                             continue;       // 如果显示不同，又模块和数组完全相等  ==> 那么就无需显示了，注意这里用的是 continue, 而不是 break
@@ -946,9 +947,8 @@ namespace BiShe.CmpImportTable
             // 先清除TAB页
             panel_CmpHintName.Controls.Clear();
 
-            // The start moves forward while it is below the block count. It can then land at or
-            // past the count, and in that case only the bottom spacer panel is drawn.
-            if (g_nCurrentPage < g_nMaxCount)
+            // The start moves forward only while another page follows, so the last page stays.
+            if (g_nCurrentPage + g_nPageSize < g_nMaxCount)
             {
                 g_nCurrentPage = g_nCurrentPage + g_nPageSize;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using BiShe.GlobalResource;
 using BiShe.Common;
@@ -123,7 +124,7 @@ namespace BiShe.CmpPEHeader
                 int EachOffset = i * 40;
                 IMAGE_SECTION_HEADER each_SectionHeader = (IMAGE_SECTION_HEADER)Marshal.PtrToStructure(pSectionHeadBase + EachOffset, typeof(IMAGE_SECTION_HEADER));
 
-                string lvtxt_SectName = each_SectionHeader.Name;
+                string lvtxt_SectName = Encoding.Default.GetString(each_SectionHeader.Name).Split('\0')[0];
                 string lvtxt_Rva = String.Format("0x{0:X8}", each_SectionHeader.VirtualAddress);
                 string lvtxt_MSize = String.Format("0x{0:X8}", each_SectionHeader.VirtualSize);
                 string lvtxt_Foa = String.Format("0x{0:X8}", each_SectionHeader.PointerToRawData);

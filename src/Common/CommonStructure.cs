@@ -271,11 +271,11 @@ namespace BiShe.Common
     public struct IMAGE_SECTION_HEADER
     {
         /// <summary>
-        /// The section name field is 8 bytes and need not end in a terminator. ByValTStr keeps at
-        /// most SizeConst - 1 characters, so an 8-character name can come back shortened.
+        /// The section name field is 8 bytes and need not end in a terminator, so the 8 bytes are
+        /// kept as they are; the shown name runs up to the first zero byte.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-        public string Name;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public byte[] Name;
 
         public UInt32 VirtualSize;
         public UInt32 VirtualAddress;
