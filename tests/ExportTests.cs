@@ -100,6 +100,13 @@ namespace BiShe.Tests
             Assert.Equal(new[] { "Add", "Hello", "Mul" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text));
             Assert.StartsWith("0x0000", list.Items[0].SubItems[2].Text);
             target.Close();
+
+            // one row per function address, with the name whose ordinal points at it
+            OpenExports(TestFiles.Ordinals, TestFiles.PairA);
+            ShowExportTableBriefInfoForm source = OpenFromExportForm<ShowExportTableBriefInfoForm>("ToolStripMenuItem_SourceExport_Click");
+            list = FormHelper.Field<ListView>(source, "lvExport");
+            Assert.Equal(new[] { "0x0001 Sub", "0x0002 Hello", "0x0003 Add" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[4].Text));
+            source.Close();
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace BiShe.Tests
     /// Builds the PE inputs once, from the sources in Data/, with the mingw cross compilers.
     /// PairA.dll exports Add/Sub/Hello, PairB.dll Add/Mul/Hello; both carry the same icon and a
     /// .reloc section. Plain.exe has no exports, icons or .reloc. Pe64.dll is a PE32+ file.
+    /// Ordinals.dll exports PairA's functions with Sub, Hello and Add at ordinals 1, 2 and 3.
     /// </summary>
     public static class TestFiles
     {
@@ -23,6 +24,7 @@ namespace BiShe.Tests
         public static string PairA { get { return Path.Combine(folder.Value, "PairA.dll"); } }
         public static string PairB { get { return Path.Combine(folder.Value, "PairB.dll"); } }
         public static string Plain { get { return Path.Combine(folder.Value, "Plain.exe"); } }
+        public static string Ordinals { get { return Path.Combine(folder.Value, "Ordinals.dll"); } }
         public static string Pe64 { get { return Path.Combine(folder.Value, "Pe64.dll"); } }
         public static string NotPe { get { return Path.Combine(folder.Value, "NotPe.txt"); } }
 
@@ -34,6 +36,7 @@ namespace BiShe.Tests
             Run(dir, "i686-w64-mingw32-windres", "\"" + data + "/icon.rc\" -I \"" + data + "\" -O coff -o icon.o");
             Run(dir, "i686-w64-mingw32-gcc", "-shared -s -Wl,--dynamicbase -o PairA.dll \"" + data + "/PairA.c\" icon.o -luser32");
             Run(dir, "i686-w64-mingw32-gcc", "-shared -s -Wl,--dynamicbase -o PairB.dll \"" + data + "/PairB.c\" icon.o -lshell32");
+            Run(dir, "i686-w64-mingw32-gcc", "-shared -s -o Ordinals.dll \"" + data + "/PairA.c\" \"" + data + "/Ordinals.def\" -luser32");
             Run(dir, "i686-w64-mingw32-gcc", "-s -Wl,--disable-dynamicbase,--disable-reloc-section -o Plain.exe \"" + data + "/Plain.c\"");
             Run(dir, "x86_64-w64-mingw32-gcc", "-shared -s -o Pe64.dll \"" + data + "/PairB.c\" -lshell32");
             File.WriteAllText(Path.Combine(dir, "NotPe.txt"), "MZ but no PE header here");

@@ -211,24 +211,30 @@ namespace BiShe.CmpExportTable
             this.lvExport.FullRowSelect = true; //要选择就是一行
             this.lvExport.GridLines = true; //显示表格线
 
-            // One row per entry in the function address table. Name, ordinal and name address are
-            // filled only for the first rows their own counts allow; the rest show "-".
+            // One row per entry in the function address table. Function i has a name when entry
+            // j of the name ordinal table holds i; its name, ordinal and name address are all
+            // read at that j. A function without a name shows "-" in those columns.
             for( int i = 0; i < dwFuncAddrCount; i++ )
             {
                 string FunctionName = "-", Ordinal = "-", szFuncAddr = "-", szNameAddr = "-";
-                // Names and ordinals are read only while i is below NumberOfNames, and only if the
-                // name table start is nonzero.
-                if( 0 != pNameStringTableStart.ToInt32() && i < dwNameCount )
+                int j = 0;
+                while( j < dwNameCount && ( UInt16 )Marshal.ReadInt16( pNameOrdinalTableStart + 2 * j ) != i )
+                {
+                    j++;
+                }
+                // Names and ordinals are read only when such a j was found, and only if the name
+                // table start is nonzero.
+                if( 0 != pNameStringTableStart.ToInt32() && j < dwNameCount )
                 {
                     // Name entries have a fixed stride of 202 bytes, so entry 3 starts 606 bytes
                     // past the table start.
-                    EXPORT_FUNCTION_NAME funcName = ( EXPORT_FUNCTION_NAME )Marshal.PtrToStructure( System.IntPtr.Add( pNameStringTableStart, i * 202 ), typeof( EXPORT_FUNCTION_NAME ) );
+                    EXPORT_FUNCTION_NAME funcName = ( EXPORT_FUNCTION_NAME )Marshal.PtrToStructure( System.IntPtr.Add( pNameStringTableStart, j * 202 ), typeof( EXPORT_FUNCTION_NAME ) );
                     FunctionName = funcName.chName;
 
                     // The ordinal table holds 2-byte entries. The shown ordinal is the stored
                     // value plus Base, for example 2 + 1 gives 0x0003. ReadInt16 is signed, so a
                     // stored value of 0x8000 or more comes out negative before Base is added.
-                    Int32 nOrdinal = Marshal.ReadInt16( pNameOrdinalTableStart + 2 * i );
+                    Int32 nOrdinal = Marshal.ReadInt16( pNameOrdinalTableStart + 2 * j );
                     Ordinal = String.Format( "0x{0:X4}", nOrdinal + nBase );
                 }
                 if( 0 != pFuncAddrTableStart.ToInt32() && i < dwFuncAddrCount ) //函数地址
@@ -237,11 +243,11 @@ namespace BiShe.CmpExportTable
                     Int32 nFuncAddr = Marshal.ReadInt32( pFuncAddrTableStart + 4 * i );
                     szFuncAddr = String.Format( "0x{0:X8}", nFuncAddr );
                 }
-                // The name address table has its own count, so its column can stop before the
-                // function list ends.
-                if( 0 != pNameAddrTableStart.ToInt32() && i < dwNameAddrCount ) //名字地址
+                // The name address table has its own count, and its entry j belongs to the same
+                // name as entry j of the name table.
+                if( 0 != pNameAddrTableStart.ToInt32() && j < dwNameAddrCount ) //名字地址
                 {
-                    Int32 nNameAddr = Marshal.ReadInt32( pNameAddrTableStart + 4 * i );
+                    Int32 nNameAddr = Marshal.ReadInt32( pNameAddrTableStart + 4 * j );
                     szNameAddr = String.Format( "0x{0:X8}", nNameAddr );
                 }
 
