@@ -93,6 +93,11 @@ namespace BiShe.Tests
             FormHelper.Click(form, "ToolStripMenuItem_PrePage_Click");
             FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
             Assert.Contains("KERNEL32.dll", FormHelper.Texts(form));
+
+            // KERNEL32 and USER32 fill the only page of differences; next page shows them again
+            FormHelper.Click(form, "ToolStripMenuItem_Page2_Click");
+            FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
+            Assert.Contains("KERNEL32.dll", FormHelper.Texts(form));
             form.Close();
         }
 
@@ -112,6 +117,12 @@ namespace BiShe.Tests
             Assert.Contains("SHELL32.dll", FormHelper.Texts(form));
             Assert.True(FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual) > 0);
             Assert.Contains("USER32.dll", FormHelper.OutputText(form));
+
+            // in differences-only mode the first page already reaches the last module
+            FormHelper.Dialogs(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), "1");
+            FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
+            FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
+            Assert.Equal(0, FormHelper.Field<int>(form, "g_nCurrentPage"));
             form.Close();
         }
 
@@ -129,6 +140,11 @@ namespace BiShe.Tests
             string text = FormHelper.OutputText(form);
             Assert.Contains("SHELL32.dll", text);
             Assert.DoesNotContain("msvcrt.dll", text);
+
+            // the only page of differences already reaches the last module, so next page stays
+            FormHelper.Click(form, "ToolStripMenuItem_Page2_Click");
+            FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
+            Assert.Equal(0, FormHelper.Field<int>(form, "g_nCurrentPage"));
             form.Close();
         }
 

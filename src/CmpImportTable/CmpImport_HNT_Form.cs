@@ -26,6 +26,7 @@ namespace BiShe.CmpImportTable
         private int g_nPageSize = 1;                                //  每页显示几块
         private int g_nCurrentPage = 0;                             //  当前页  
         private int g_nMaxCount = 0;                                //  最多有几片
+        private int g_nNextPage = 0;                                //  下一页的第一块
 
         //  每页显示几块
         string[] strPageTitle = { "1块/页", "2块/页", "3块/页", "5块/页" };
@@ -123,14 +124,17 @@ namespace BiShe.CmpImportTable
                 // g_nMaxCount is a block count, not a page count. Paging and jump both move
                 // g_nCurrentPage in blocks.
                 g_nMaxCount = (int)clNum;
+                g_nNextPage = (int)clNum;
 
                 //  创建本页面的异常列表
                 for (int i = g_nCurrentPage; i < clNum; i++)
                 {
                     // Blocks skipped by the difference filter are not counted, so a page fills up
-                    // with later blocks until g_nPageSize blocks have been drawn.
+                    // with later blocks until g_nPageSize blocks have been drawn. The next page
+                    // starts at the first block not reached.
                     if ((clPageSize >= g_nPageSize))
                     {
+                        g_nNextPage = i;
                         break;
                     }
 
@@ -977,11 +981,11 @@ namespace BiShe.CmpImportTable
         {
             panel_CmpHNT.Controls.Clear();
 
-            // The page moves forward only when a block exists at the new start index. Otherwise
-            // the same page is redrawn.
-            if (g_nCurrentPage + g_nPageSize < g_nMaxCount)
+            // The page moves forward only when a block follows the last one this page reached.
+            // Otherwise the same page is redrawn.
+            if (g_nNextPage < g_nMaxCount)
             {
-                g_nCurrentPage += g_nPageSize;
+                g_nCurrentPage = g_nNextPage;
             }
 
             this.CoreInitialize();

@@ -23,6 +23,7 @@ namespace BiShe.CmpImportTable
         int     g_nPageSize = 1;                        // 表示页面分片信息 
         int     g_nCurrentPage = 0;                     // 表示当前处于第几个页面（下标表示）
         int     g_nMaxCount = 0;                        // 表示有几个导入表区块信息
+        int     g_nNextPage = 0;                        // 表示下一页的第一个区块（下标表示）
 
         string[]    strPageTitle = new string[] { "1块/页", "2块/页", "3块/页",
                                                   "5块/页"};
@@ -105,14 +106,17 @@ namespace BiShe.CmpImportTable
 
                 // 开始遍历！！！
                 g_nMaxCount = nCount;
+                g_nNextPage = nCount;
 
-                // g_nCurrentPage is a block index, not a page number. Paging moves it by the page
-                // size, and the goto dialog sets it directly to a block.
+                // g_nCurrentPage is a block index, not a page number. Next page moves it to the
+                // first block this page did not reach, and the goto dialog sets it directly to a
+                // block.
                 for (int k = g_nCurrentPage; k < nCount; k++)
                 {
                     // 判断是否达到所要的页面数目
                     if ((nPanelNo >= g_nPageSize))
                     {
+                        g_nNextPage = k;
                         break;
                     }
 
@@ -948,9 +952,9 @@ namespace BiShe.CmpImportTable
             panel_CmpHintName.Controls.Clear();
 
             // The start moves forward only while another page follows, so the last page stays.
-            if (g_nCurrentPage + g_nPageSize < g_nMaxCount)
+            if (g_nNextPage < g_nMaxCount)
             {
-                g_nCurrentPage = g_nCurrentPage + g_nPageSize;
+                g_nCurrentPage = g_nNextPage;
             }
 
             CoreInitialize();

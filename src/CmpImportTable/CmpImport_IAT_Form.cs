@@ -66,6 +66,9 @@ namespace BiShe.CmpImportTable
         /// </summary>
         private int g_nMaxCount = 0;
 
+        // 下一页的第一个模块
+        private int g_nNextPage = 0;
+
         // 不同的版本中不同的页面大小显示
         private string[] strPageTitle = new string[] { "1块/页", "2块/页", "3块/页", "5块/页" };
 
@@ -147,17 +150,19 @@ namespace BiShe.CmpImportTable
                 // The larger count is kept so that next page and goto can check their bounds
                 // against it.
                 g_nMaxCount = nCount;
+                g_nNextPage = nCount;
 
                 int nTmpCounter = 0; // 对显示的数目进行计数
                 // g_nCurrentPage holds the index of the first module shown, not a page number. The
                 // loop keeps going until g_nPageSize modules have been drawn. Modules skipped in
                 // differences-only mode do not count, so one page can reach well past
-                // g_nCurrentPage + g_nPageSize.
+                // g_nCurrentPage + g_nPageSize; g_nNextPage keeps the first module not reached.
                 for (int i = g_nCurrentPage; i < nCount; ++i)
                 {
                     // 有一页中多于Size情况时，终止显示
                     if (nTmpCounter >= g_nPageSize)
                     {
+                        g_nNextPage = i;
                         break;
                     }
 
@@ -752,11 +757,11 @@ namespace BiShe.CmpImportTable
         private void ToolStripMenuItem_NextPage_Click(object sender, EventArgs e)
         {
             panel_CmpIAT.Controls.Clear();
-            // The start only moves forward if the next page would begin within the module count.
+            // The start only moves forward if a module follows the last one this page reached.
             // Otherwise the same page is rebuilt.
-            if (this.g_nCurrentPage + this.g_nPageSize < this.g_nMaxCount)
+            if (this.g_nNextPage < this.g_nMaxCount)
             {
-                this.g_nCurrentPage += this.g_nPageSize;
+                this.g_nCurrentPage = this.g_nNextPage;
             }
             this.CoreInitialize();
         }
