@@ -65,7 +65,7 @@ namespace BiShe
                 if (g_ShowAll == 0)
                 {
                     fileBuffer = ImportDllClass.GetResourceIconDataDefaultEx(dwFlags);
-                    if (fileBuffer.ToInt32() != 0)
+                    if (fileBuffer != IntPtr.Zero)
                     {
                         RESOURCE_ICON IconData = (RESOURCE_ICON)Marshal.PtrToStructure(fileBuffer, typeof(RESOURCE_ICON));
                         // The icon bytes are read starting IntPtr.Size bytes before the end of
@@ -81,7 +81,7 @@ namespace BiShe
                 else
                 {
                     pAllResouceTable = ImportDllClass.GetAllResourceTableEx(dwFlags);
-                    if (pAllResouceTable.ToInt32() != 0)
+                    if (pAllResouceTable != IntPtr.Zero)
                     {
                         // In this mode the returned block is a MY_BUFFER header, and the bytes are
                         // read through its pvBuffer pointer rather than inline after the header.
@@ -97,7 +97,7 @@ namespace BiShe
                 // header labels. After every 16th byte the last character is removed again. For 16
                 // bytes that gives "XX XX … XX  XX … XX ", with a double gap between bytes 7 and
                 // 8. No line breaks are inserted, so the text box decides where rows wrap.
-                if (pTheFirstData.ToInt32() != 0)
+                if (pTheFirstData != IntPtr.Zero)
                 {
                     for (int i = 0; i < dwSize; i += 1)
                     {
@@ -132,7 +132,7 @@ namespace BiShe
                 if (g_ShowAll == 0)
                 {
                     fileBuffer = ImportDllClass.GetResourceIconDataDefaultEx(dwFlags);
-                    if (fileBuffer.ToInt32() != 0)
+                    if (fileBuffer != IntPtr.Zero)
                     {
                         RESOURCE_ICON IconData = (RESOURCE_ICON)Marshal.PtrToStructure(fileBuffer, typeof(RESOURCE_ICON));
                         int pos = (int)Marshal.SizeOf(IconData) - IntPtr.Size;
@@ -144,7 +144,7 @@ namespace BiShe
                 else
                 {
                     pAllResouceTable = ImportDllClass.GetAllResourceTableEx(dwFlags);
-                    if (pAllResouceTable.ToInt32() != 0)
+                    if (pAllResouceTable != IntPtr.Zero)
                     {
                         MY_BUFFER AllResourceTableData = (MY_BUFFER)Marshal.PtrToStructure(pAllResouceTable, typeof(MY_BUFFER));
                         length = (int)AllResourceTableData.dwSize;
@@ -153,7 +153,7 @@ namespace BiShe
                     }
                 }
 
-                if (pTheFirstData.ToInt32() != 0)
+                if (pTheFirstData != IntPtr.Zero)
                 {
                     for (int i = 0; i < length; i += 1)
                     {

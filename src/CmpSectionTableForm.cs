@@ -64,7 +64,7 @@ namespace BiShe
         private static List<IMAGE_SECTION_HEADER> ReadSectionHeaders(IntPtr pSpecialSectionTable)
         {
             List<IMAGE_SECTION_HEADER> list = new List<IMAGE_SECTION_HEADER>();
-            if (0 == pSpecialSectionTable.ToInt32())
+            if (IntPtr.Zero == pSpecialSectionTable)
             {
                 return list;
             }

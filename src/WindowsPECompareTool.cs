@@ -166,7 +166,7 @@ namespace BiShe
                 // Argument 1 selects the original file and 2 the target file. A zero pointer means
                 // no icon was returned, and the placeholder picture is shown instead.
                 IntPtr pMy_Buffer = ImportDllClass.GetResourceIconBufferFirstEx(1);
-                if (pMy_Buffer.ToInt32() != 0)
+                if (pMy_Buffer != IntPtr.Zero)
                 {
                     MY_BUFFER m_Buffer = (MY_BUFFER)Marshal.PtrToStructure(pMy_Buffer, typeof(MY_BUFFER));
                     byte[] fileContent = new byte[(int)m_Buffer.dwSize];
@@ -191,7 +191,7 @@ namespace BiShe
                 }
 
                 pMy_Buffer = ImportDllClass.GetResourceIconBufferFirstEx(2);
-                if (pMy_Buffer.ToInt32() != 0)
+                if (pMy_Buffer != IntPtr.Zero)
                 {
                     MY_BUFFER m_Buffer = (MY_BUFFER)Marshal.PtrToStructure(pMy_Buffer, typeof(MY_BUFFER));
                     byte[] fileContent = new byte[(int)m_Buffer.dwSize];
@@ -653,7 +653,7 @@ namespace BiShe
 
             // A zero map view for either file means the native side has not been initialized for
             // the current pair.
-            if (pstrMapView1.ToInt32() == 0 || pstrMapView2.ToInt32() == 0)
+            if (pstrMapView1 == IntPtr.Zero || pstrMapView2 == IntPtr.Zero)
             {
                 if (string.IsNullOrEmpty(g_FileName1) || string.IsNullOrEmpty(g_FileName2))
                 {

@@ -224,7 +224,7 @@ namespace BiShe.CmpExportTable
                 }
                 // Names and ordinals are read only when such a j was found, and only if the name
                 // table start is nonzero.
-                if( 0 != pNameStringTableStart.ToInt32() && j < dwNameCount )
+                if( IntPtr.Zero != pNameStringTableStart && j < dwNameCount )
                 {
                     // Name entries have a fixed stride of 202 bytes, so entry 3 starts 606 bytes
                     // past the table start.
@@ -237,7 +237,7 @@ namespace BiShe.CmpExportTable
                     Int32 nOrdinal = Marshal.ReadInt16( pNameOrdinalTableStart + 2 * j );
                     Ordinal = String.Format( "0x{0:X4}", nOrdinal + nBase );
                 }
-                if( 0 != pFuncAddrTableStart.ToInt32() && i < dwFuncAddrCount ) //函数地址
+                if( IntPtr.Zero != pFuncAddrTableStart && i < dwFuncAddrCount ) //函数地址
                 {
                     // Function addresses are 4-byte RVAs, so entry i is at 4 * i.
                     Int32 nFuncAddr = Marshal.ReadInt32( pFuncAddrTableStart + 4 * i );
@@ -245,7 +245,7 @@ namespace BiShe.CmpExportTable
                 }
                 // The name address table has its own count, and its entry j belongs to the same
                 // name as entry j of the name table.
-                if( 0 != pNameAddrTableStart.ToInt32() && j < dwNameAddrCount ) //名字地址
+                if( IntPtr.Zero != pNameAddrTableStart && j < dwNameAddrCount ) //名字地址
                 {
                     Int32 nNameAddr = Marshal.ReadInt32( pNameAddrTableStart + 4 * j );
                     szNameAddr = String.Format( "0x{0:X8}", nNameAddr );

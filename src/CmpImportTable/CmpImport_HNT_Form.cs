@@ -200,7 +200,7 @@ namespace BiShe.CmpImportTable
 
                         // A block whose thunk pointer is zero keeps a count of 0 and a zero entry
                         // pointer.
-                        if (specialIID1.pSpecialOriginalFirstThunk.ToInt32() != 0)
+                        if (specialIID1.pSpecialOriginalFirstThunk != IntPtr.Zero)
                         {
                             sThunk1 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(
 
@@ -242,7 +242,7 @@ namespace BiShe.CmpImportTable
                         //  DLL名
                         strImport2 = System.Text.Encoding.Default.GetString(bDllName2);
 
-                        if (specialIID2.pSpecialOriginalFirstThunk.ToInt32() != 0)
+                        if (specialIID2.pSpecialOriginalFirstThunk != IntPtr.Zero)
                         {
                             sThunk2 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(
                                 specialIID2.pSpecialOriginalFirstThunk, typeof(SPECIAL_THUNK_DATA));
@@ -409,7 +409,7 @@ namespace BiShe.CmpImportTable
 
                         // Entries are read only within this side's count and only when it has a
                         // thunk pointer. Otherwise the cell keeps "-".
-                        if ((j < thunkDataNum1) && (0 != offset_1.ToInt32()))
+                        if ((j < thunkDataNum1) && (IntPtr.Zero != offset_1))
                         {
                             IMAGE_THUNK_DATA sIAT1;
 
@@ -421,7 +421,7 @@ namespace BiShe.CmpImportTable
                             strThunk1 = String.Format("0x{0:X8}", sIAT1.AddressOfData);
                         }
 
-                        if ((j < thunkDataNum2) && (0 != offset_2.ToInt32()))
+                        if ((j < thunkDataNum2) && (IntPtr.Zero != offset_2))
                         {
                             IMAGE_THUNK_DATA sIAT2;
 
@@ -673,7 +673,7 @@ namespace BiShe.CmpImportTable
                             //  DLL名
                             strImport1 = Encoding.Default.GetString(bDllName1);
 
-                            if (specialIID1.pSpecialOriginalFirstThunk.ToInt32() != 0)
+                            if (specialIID1.pSpecialOriginalFirstThunk != IntPtr.Zero)
                             {
                                 sThunk1 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(
                                     specialIID1.pSpecialOriginalFirstThunk, typeof(SPECIAL_THUNK_DATA));
@@ -714,7 +714,7 @@ namespace BiShe.CmpImportTable
                             //  DLL名
                             strImport2 = Encoding.Default.GetString(bDllName2);
 
-                            if (specialIID2.pSpecialOriginalFirstThunk.ToInt32() != 0)
+                            if (specialIID2.pSpecialOriginalFirstThunk != IntPtr.Zero)
                             {
                                 sThunk2 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(
                                     specialIID2.pSpecialOriginalFirstThunk, typeof(SPECIAL_THUNK_DATA));
@@ -793,7 +793,7 @@ namespace BiShe.CmpImportTable
                             //  First Thunk
                             string strFlag1 = "-";
                             string strFlag2 = "-";
-                            if ((j < thunkDataNum1) && (0 != offset_1.ToInt32()))
+                            if ((j < thunkDataNum1) && (IntPtr.Zero != offset_1))
                             {
                                 IMAGE_THUNK_DATA sIAT1;
 
@@ -805,7 +805,7 @@ namespace BiShe.CmpImportTable
                                 strFlag1 = String.Format("0x{0:X8}", sIAT1.AddressOfData);
                             }
 
-                            if ((j < thunkDataNum2) && (0 != offset_2.ToInt32()))
+                            if ((j < thunkDataNum2) && (IntPtr.Zero != offset_2))
                             {
                                 IMAGE_THUNK_DATA sIAT2;
 

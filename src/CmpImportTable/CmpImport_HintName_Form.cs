@@ -173,7 +173,7 @@ namespace BiShe.CmpImportTable
                         {
                             // A zero pointer means this module has no hint/name list.
                             // pFirstNameArray then stays IntPtr.Zero and the count stays 0.
-                            if (SpecImportDesc.pSpecialImportByName.ToInt32() != 0)
+                            if (SpecImportDesc.pSpecialImportByName != IntPtr.Zero)
                             {
                                 SPECIAL_IMPORT_BY_NAME SpecImportByName = (SPECIAL_IMPORT_BY_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialImportByName, typeof(SPECIAL_IMPORT_BY_NAME));
 
@@ -207,7 +207,7 @@ namespace BiShe.CmpImportTable
                         {
                             // Same rule as for the first file: a zero pointer leaves
                             // pSecondNameArray as IntPtr.Zero with a count of 0.
-                            if (SpecImportDesc.pSpecialImportByName.ToInt32() != 0)
+                            if (SpecImportDesc.pSpecialImportByName != IntPtr.Zero)
                             {
                                 SPECIAL_IMPORT_BY_NAME SpecImportByName = (SPECIAL_IMPORT_BY_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialImportByName, typeof(SPECIAL_IMPORT_BY_NAME));
 
@@ -372,7 +372,7 @@ namespace BiShe.CmpImportTable
                         strElement2_2 = "-";
 
                         // 处理第一个导入函数序号/名字数组
-                        if ((j < nImportNameCount) && (pFirstNameArray.ToInt32() != 0))     // 重要：　 这里使用 j < nImportNameCount
+                        if ((j < nImportNameCount) && (pFirstNameArray != IntPtr.Zero))     // 重要：　 这里使用 j < nImportNameCount
                         {
                             // Each HINT_AND_NAME record takes 202 bytes. Entry 2, for example,
                             // starts 404 bytes into the array. The stride is written out here
@@ -387,7 +387,7 @@ namespace BiShe.CmpImportTable
                         }
 
                         // 处理第二个导入函数序号/名字数组
-                        if ((j < nImportNameCount_2nd) && (pSecondNameArray.ToInt32() != 0))
+                        if ((j < nImportNameCount_2nd) && (pSecondNameArray != IntPtr.Zero))
                         {
                             HINT_AND_NAME hinstAndName2 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pSecondNameArray, j * (202)), typeof(HINT_AND_NAME));
 
@@ -631,7 +631,7 @@ namespace BiShe.CmpImportTable
 
 
                         // 处理第一个文件　＝＝＝＝＝
-                        if (SpecImportDesc.pSpecialImportByName.ToInt32() != 0)
+                        if (SpecImportDesc.pSpecialImportByName != IntPtr.Zero)
                         {
                             SPECIAL_IMPORT_BY_NAME SpecImportByName = (SPECIAL_IMPORT_BY_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialImportByName, typeof(SPECIAL_IMPORT_BY_NAME));
 
@@ -660,7 +660,7 @@ namespace BiShe.CmpImportTable
 
                         // 处理第二个文件　＝＝＝＝＝
                         {
-                            if (SpecImportDesc.pSpecialImportByName.ToInt32() != 0)
+                            if (SpecImportDesc.pSpecialImportByName != IntPtr.Zero)
                             {
                                 SPECIAL_IMPORT_BY_NAME SpecImportByName = (SPECIAL_IMPORT_BY_NAME)Marshal.PtrToStructure(SpecImportDesc.pSpecialImportByName, typeof(SPECIAL_IMPORT_BY_NAME));
 
@@ -758,7 +758,7 @@ namespace BiShe.CmpImportTable
                         strElement2_2 = "-";
 
                         // 处理第一个导入函数序号/名字数组
-                        if ((j < nImportNameCount) && (pFirstNameArray.ToInt32() != 0))         // 重要：使用 j < nImportNameCount
+                        if ((j < nImportNameCount) && (pFirstNameArray != IntPtr.Zero))         // 重要：使用 j < nImportNameCount
                         {
                             HINT_AND_NAME hinstAndName1 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pFirstNameArray, j * (202)), typeof(HINT_AND_NAME));
 
@@ -767,7 +767,7 @@ namespace BiShe.CmpImportTable
                         }
 
                         // 处理第二个导入函数序号/名字数组
-                        if ((j < nImportNameCount_2nd) && (pSecondNameArray.ToInt32() != 0))     // 重要：使用 j < nImportNameCount_2nd
+                        if ((j < nImportNameCount_2nd) && (pSecondNameArray != IntPtr.Zero))     // 重要：使用 j < nImportNameCount_2nd
                         {
                             HINT_AND_NAME hinstAndName2 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pSecondNameArray, j * (202)), typeof(HINT_AND_NAME));
 

@@ -207,7 +207,7 @@ namespace BiShe.CmpImportTable
 
                         // A zero first-thunk pointer leaves the API count at 0 and the IAT pointer
                         // at zero, so this side adds no address rows.
-                        if (SpecialImportDescriptor1.pSpecialFirstThunk.ToInt32() != 0)
+                        if (SpecialImportDescriptor1.pSpecialFirstThunk != IntPtr.Zero)
                         {
                             SPECIAL_THUNK_DATA SpecialThunkData1 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(SpecialImportDescriptor1.pSpecialFirstThunk, typeof(SPECIAL_THUNK_DATA));
                             // The address entries start right after that 8-byte block, and each is
@@ -229,7 +229,7 @@ namespace BiShe.CmpImportTable
                         Marshal.Copy(szDest2, bytesDllName2, 0, (int)SpecialDllName2.dwNameSize);
                         strName2 = System.Text.Encoding.Default.GetString(bytesDllName2);
 
-                        if (SpecialImportDescriptor2.pSpecialFirstThunk.ToInt32() != 0)
+                        if (SpecialImportDescriptor2.pSpecialFirstThunk != IntPtr.Zero)
                         {
                             SPECIAL_THUNK_DATA SpecialThunkData2 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(SpecialImportDescriptor2.pSpecialFirstThunk, typeof(SPECIAL_THUNK_DATA));
                             IntPtr_IAT2 = IntPtr.Add(SpecialImportDescriptor2.pSpecialFirstThunk, nCountForDetail);
@@ -351,14 +351,14 @@ namespace BiShe.CmpImportTable
                         string strEIP1 = "-";
                         // A side with no entry at this row shows "-". When both sides show "-" the
                         // row counts as equal.
-                        if (j < nCountOFAPI1 && IntPtr_IAT1.ToInt32() != 0)
+                        if (j < nCountOFAPI1 && IntPtr_IAT1 != IntPtr.Zero)
                         {
                             IMAGE_THUNK_DATA ThunkData1 = (IMAGE_THUNK_DATA)Marshal.PtrToStructure(IntPtr.Add(IntPtr_IAT1, j * 4), typeof(IMAGE_THUNK_DATA));
                             strEIP1 = string.Format("0x{0:X8}", ThunkData1.AddressOfData);
                         }
 
                         string strEIP2 = "-";
-                        if (j < nCountOFAPI2 && IntPtr_IAT2.ToInt32() != 0)
+                        if (j < nCountOFAPI2 && IntPtr_IAT2 != IntPtr.Zero)
                         {
                             IMAGE_THUNK_DATA ThunkData2 = (IMAGE_THUNK_DATA)Marshal.PtrToStructure(IntPtr.Add(IntPtr_IAT2, j * 4), typeof(IMAGE_THUNK_DATA));
                             strEIP2 = string.Format("0x{0:X8}", ThunkData2.AddressOfData);
@@ -508,7 +508,7 @@ namespace BiShe.CmpImportTable
                         Marshal.Copy(szDest1, bytesDllName1, 0, (int)SpecialDllName1.dwNameSize);
                         strName1 = System.Text.Encoding.Default.GetString(bytesDllName1);
                         
-                        if (SpecialImportDescriptor1.pSpecialFirstThunk.ToInt32() != 0)
+                        if (SpecialImportDescriptor1.pSpecialFirstThunk != IntPtr.Zero)
                         {
                             SPECIAL_THUNK_DATA SpecialThunkData1 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(SpecialImportDescriptor1.pSpecialFirstThunk, typeof(SPECIAL_THUNK_DATA));
                             IntPtr_IAT1 = IntPtr.Add(SpecialImportDescriptor1.pSpecialFirstThunk, nCountForDetail);
@@ -528,7 +528,7 @@ namespace BiShe.CmpImportTable
                         Marshal.Copy(szDest2, bytesDllName2, 0, (int)SpecialDllName2.dwNameSize);
                         strName2 = System.Text.Encoding.Default.GetString(bytesDllName2);
 
-                        if (SpecialImportDescriptor2.pSpecialFirstThunk.ToInt32() != 0)
+                        if (SpecialImportDescriptor2.pSpecialFirstThunk != IntPtr.Zero)
                         {
                             SPECIAL_THUNK_DATA SpecialThunkData2 = (SPECIAL_THUNK_DATA)Marshal.PtrToStructure(SpecialImportDescriptor2.pSpecialFirstThunk, typeof(SPECIAL_THUNK_DATA));
                             IntPtr_IAT2 = IntPtr.Add(SpecialImportDescriptor2.pSpecialFirstThunk, nCountForDetail);
@@ -581,14 +581,14 @@ namespace BiShe.CmpImportTable
                         string strID = string.Format("{0}/{1}", (j + 1), nMaxNumber);
 
                         string strEIP1 = "-";
-                        if (j < nCountOFAPI1 && IntPtr_IAT1.ToInt32() != 0)
+                        if (j < nCountOFAPI1 && IntPtr_IAT1 != IntPtr.Zero)
                         {
                             IMAGE_THUNK_DATA ThunkData1 = (IMAGE_THUNK_DATA)Marshal.PtrToStructure(IntPtr.Add(IntPtr_IAT1, j * 4), typeof(IMAGE_THUNK_DATA));
                             strEIP1 = string.Format("0x{0:X8}", ThunkData1.AddressOfData);
                         }
 
                         string strEIP2 = "-";
-                        if (j < nCountOFAPI2 && IntPtr_IAT2.ToInt32() != 0)
+                        if (j < nCountOFAPI2 && IntPtr_IAT2 != IntPtr.Zero)
                         {
                             IMAGE_THUNK_DATA ThunkData2 = (IMAGE_THUNK_DATA)Marshal.PtrToStructure(IntPtr.Add(IntPtr_IAT2, j * 4), typeof(IMAGE_THUNK_DATA));
                             strEIP2 = string.Format("0x{0:X8}", ThunkData2.AddressOfData);

@@ -161,7 +161,7 @@ namespace BiShe.CmpImportTable
             int offset = 8;//此处直接写8吧
             // A zero pointer means the module has no name entries; the detail list then gets
             // headers only.
-            if (SpecialDllImportDesc.pSpecialImportByName.ToInt32() != 0)
+            if (SpecialDllImportDesc.pSpecialImportByName != IntPtr.Zero)
             {
                 pSpImt_byName = (SPECIAL_IMPORT_BY_NAME)Marshal.PtrToStructure(SpecialDllImportDesc.pSpecialImportByName, typeof(SPECIAL_IMPORT_BY_NAME));
                 pHintNameBase = SpecialDllImportDesc.pSpecialImportByName + offset;
@@ -208,7 +208,7 @@ namespace BiShe.CmpImportTable
             this.lvDetail.GridLines = true;
 
             // The columns are added before this check so an empty module still shows its headers.
-            if ((pHintNameBase.ToInt32() == 0)||(HintNameCount == 0))
+            if ((pHintNameBase == IntPtr.Zero)||(HintNameCount == 0))
             {
                 return;
             }

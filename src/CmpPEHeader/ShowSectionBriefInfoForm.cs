@@ -67,7 +67,7 @@ namespace BiShe.CmpPEHeader
             }
             // With no table for this file the method returns before adding columns, so the list
             // stays completely empty.
-            if (0 == pSpecSectTblBase.ToInt32())
+            if (IntPtr.Zero == pSpecSectTblBase)
             {
                 return;
             }
