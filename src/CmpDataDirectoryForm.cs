@@ -637,7 +637,7 @@ namespace BiShe
             {
                 // The old content must be removed before CoreInitialize runs. Otherwise the new
                 // panel would be added on top of the previous one at the same location.
-                panel_CmpDataDir.Controls.Clear(); //清空
+                CommonClass.ClearControls(panel_CmpDataDir); //清空
                 g_nVersion = 1;
                 CoreInitialize();
             }
@@ -653,7 +653,7 @@ namespace BiShe
             }
             else
             {
-                panel_CmpDataDir.Controls.Clear(); //清空
+                CommonClass.ClearControls(panel_CmpDataDir); //清空
                 g_nVersion = 0;
                 CoreInitialize();
             }
@@ -669,7 +669,7 @@ namespace BiShe
             }
             else
             {
-                panel_CmpDataDir.Controls.Clear(); //清空
+                CommonClass.ClearControls(panel_CmpDataDir); //清空
                 g_nShow = 1;
                 CoreInitialize();
             }
@@ -687,7 +687,7 @@ namespace BiShe
             {
                 // The setting is changed before CoreInitialize runs, because CoreInitialize reads
                 // g_nShow to decide which entries to build.
-                panel_CmpDataDir.Controls.Clear(); //清空
+                CommonClass.ClearControls(panel_CmpDataDir); //清空
                 g_nShow = 0;
                 CoreInitialize();
             }

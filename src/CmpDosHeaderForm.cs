@@ -584,7 +584,7 @@ namespace BiShe
             }
 
             // 清除其中的控件
-            panel_CmpDosHdr.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpDosHdr);
 
             // 更换模式
             this.g_nVersion = 1;
@@ -606,7 +606,7 @@ namespace BiShe
             }
 
             // 清除其中的控件
-            panel_CmpDosHdr.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpDosHdr);
 
             // 更换模式
             this.g_nVersion = 0;
@@ -630,7 +630,7 @@ namespace BiShe
             }
 
             // 清除其中的控件
-            panel_CmpDosHdr.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpDosHdr);
 
             // 更换模式
             this.g_nShow = 1;
@@ -652,7 +652,7 @@ namespace BiShe
             }
 
             // 清除其中的控件
-            panel_CmpDosHdr.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpDosHdr);
 
             // 更换模式
             this.g_nShow = 0;

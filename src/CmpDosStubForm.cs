@@ -150,7 +150,7 @@ namespace BiShe
         /// </summary>
         protected override void Rebuild()
         {
-            panel_CmpDosStub.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpDosStub);
             CoreInitialize();
         }
 

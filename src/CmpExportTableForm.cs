@@ -758,7 +758,7 @@ namespace BiShe
 
             // The old panels must be cleared before rebuilding. CoreInitialize adds new panels
             // without removing any, and placement starts again at baseHeight 20.
-            panel_CmpExprot.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpExprot);
 
             // The flag is set before CoreInitialize because that method reads g_nVersion to pick
             // the labels.
@@ -775,7 +775,7 @@ namespace BiShe
             if (g_nVersion == 0)
                 return;
 
-            panel_CmpExprot.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpExprot);
 
             g_nVersion = 0;
 
@@ -790,7 +790,7 @@ namespace BiShe
             if (1 == g_nShow)
                 return;
 
-            panel_CmpExprot.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpExprot);
 
             // The flag is set before CoreInitialize because that method reads g_nShow to decide
             // which rows to skip.
@@ -806,7 +806,7 @@ namespace BiShe
             if (g_nShow == 0)
                 return;
 
-            panel_CmpExprot.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpExprot);
 
             g_nShow = 0;
 

@@ -380,7 +380,7 @@ namespace BiShe
             }
             // All existing panels are removed before rebuilding. Otherwise CoreInitialize would
             // add a second set of panels on top of the old ones at the same spots.
-            this.panel_CmpFileHeader.Controls.Clear();
+            CommonClass.ClearControls(this.panel_CmpFileHeader);
             g_nVersion = 1;
             CoreInitialize();
         }
@@ -392,7 +392,7 @@ namespace BiShe
             {
                 return; // do nothing
             }
-            this.panel_CmpFileHeader.Controls.Clear(); 
+            CommonClass.ClearControls(this.panel_CmpFileHeader); 
             g_nVersion = 0;
             CoreInitialize();
         }
@@ -404,7 +404,7 @@ namespace BiShe
             {
                 return; // do nothing
             }
-            this.panel_CmpFileHeader.Controls.Clear();    
+            CommonClass.ClearControls(this.panel_CmpFileHeader);    
             g_nShow = 1;
             CoreInitialize();
         }
@@ -416,7 +416,7 @@ namespace BiShe
             {
                 return; // do nothing
             }
-            this.panel_CmpFileHeader.Controls.Clear();   
+            CommonClass.ClearControls(this.panel_CmpFileHeader);   
             g_nShow = 0;
             CoreInitialize();
         }

@@ -179,7 +179,7 @@ namespace BiShe
         /// </summary>
         protected override void Rebuild()
         {
-            panel_CmpImportTable.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpImportTable);
             CoreInitialize();
         }
 

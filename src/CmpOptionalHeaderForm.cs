@@ -333,7 +333,7 @@ namespace BiShe
             {
                 // The old controls must be removed before CoreInitialize, or the new panel would
                 // stack on top of the previous one.
-                panel_CmpOptHeader.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpOptHeader);
                 g_nVersion = 1;
                 CoreInitialize();
             }
@@ -343,7 +343,7 @@ namespace BiShe
         {
             if (g_nVersion != 0)
             {
-                panel_CmpOptHeader.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpOptHeader);
                 g_nVersion = 0;
                 CoreInitialize();
             }
@@ -353,7 +353,7 @@ namespace BiShe
         {
             if (1 != g_nShow)
             {
-                panel_CmpOptHeader.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpOptHeader);
                 g_nShow = 1;
                 CoreInitialize();
             }
@@ -363,7 +363,7 @@ namespace BiShe
         {
             if (g_nShow != 0)
             {
-                panel_CmpOptHeader.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpOptHeader);
                 g_nShow = 0;
                 CoreInitialize();
             }

@@ -152,7 +152,7 @@ namespace BiShe
         /// </summary>
         protected override void Rebuild()
         {
-            panel_CmpReloc.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpReloc);
             CoreInitialize();
         }
 

@@ -165,7 +165,7 @@ namespace BiShe
         /// </summary>
         protected override void Rebuild()
         {
-            panel_CmpSectionTable.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpSectionTable);
             CoreInitialize();
         }
 

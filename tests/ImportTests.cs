@@ -118,11 +118,14 @@ namespace BiShe.Tests
             Assert.True(FormHelper.Pictures(form, CommonClass.g_Bitmap_Picture_NotEqual) > 0);
             Assert.Contains("USER32.dll", FormHelper.OutputText(form));
 
-            // in differences-only mode the first page already reaches the last module
+            // in differences-only mode the first page already reaches the last module; the
+            // blocks of the pages left behind are released
+            TextBox shown = FormHelper.All(form).OfType<TextBox>().First();
             FormHelper.Dialogs(() => FormHelper.Click(form, "ToolStripMenuItem_Goto_Click"), "1");
             FormHelper.Click(form, "ToolStripMenuItem_ShowDifference_Click");
             FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
             Assert.Equal(0, FormHelper.Field<int>(form, "g_nCurrentPage"));
+            Assert.True(shown.IsDisposed);
             form.Close();
         }
 
@@ -141,10 +144,13 @@ namespace BiShe.Tests
             Assert.Contains("SHELL32.dll", text);
             Assert.DoesNotContain("msvcrt.dll", text);
 
-            // the only page of differences already reaches the last module, so next page stays
+            // the only page of differences already reaches the last module, so next page stays;
+            // the page it replaces is released
+            TextBox shown = FormHelper.All(form).OfType<TextBox>().First();
             FormHelper.Click(form, "ToolStripMenuItem_Page2_Click");
             FormHelper.Click(form, "ToolStripMenuItem_NextPage_Click");
             Assert.Equal(0, FormHelper.Field<int>(form, "g_nCurrentPage"));
+            Assert.True(shown.IsDisposed);
             form.Close();
         }
 

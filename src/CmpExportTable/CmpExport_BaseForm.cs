@@ -112,7 +112,7 @@ namespace BiShe.CmpExportTable
         /// </summary>
         protected override void Rebuild()
         {
-            panel_CmpExport.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpExport);
             CoreInitialize();
         }
 

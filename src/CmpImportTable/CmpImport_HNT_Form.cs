@@ -866,7 +866,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             g_nShow = 1;
             this.CoreInitialize();
@@ -885,7 +885,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             g_nShow = 0;
             this.CoreInitialize();
@@ -903,7 +903,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             // The menu caption follows the order of strPageTitle: 1, 2, 3 and 5 blocks per page.
             ToolStripMenuItem_PageOption.Text = strPageTitle[0];
@@ -924,7 +924,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             ToolStripMenuItem_PageOption.Text = strPageTitle[1];
 
@@ -944,7 +944,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             ToolStripMenuItem_PageOption.Text = strPageTitle[2];
 
@@ -964,7 +964,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             ToolStripMenuItem_PageOption.Text = strPageTitle[3];
 
@@ -979,7 +979,7 @@ namespace BiShe.CmpImportTable
         /// <param name="e"></param>
         private void ToolStripMenuItem_NextPage_Click(object sender, EventArgs e)
         {
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             // The page moves forward only when a block follows the last one this page reached.
             // Otherwise the same page is redrawn.
@@ -998,7 +998,7 @@ namespace BiShe.CmpImportTable
         /// <param name="e"></param>
         private void ToolStripMenuItem_PrePage_Click(object sender, EventArgs e)
         {
-            panel_CmpHNT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHNT);
 
             // The page moves back by one page size and stops at block 0.
             g_nCurrentPage -= g_nPageSize;
@@ -1049,7 +1049,7 @@ namespace BiShe.CmpImportTable
                 g_nCurrentPage = nPage;
 
                 //  清除使当前页重新渲染
-                panel_CmpHNT.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHNT);
                 this.CoreInitialize();
             }
             catch (System.Exception error)

@@ -837,7 +837,7 @@ namespace BiShe.CmpImportTable
             else
             {
                 // 先清除TAB页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
 
                 // 1 means show every block, 0 means show only blocks that differ. The flag is
                 // tested against 0 when drawing.
@@ -857,7 +857,7 @@ namespace BiShe.CmpImportTable
             else
             {
                 // 先清除TAB页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
 
                 g_nShow = 0;
                 CoreInitialize();
@@ -875,7 +875,7 @@ namespace BiShe.CmpImportTable
             else
             {
                 // 先清除TAB页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
 
                 // Changing the page size keeps the current start block and refills from there.
                 this.ToolStripMenuItem_PageOption.Text = strPageTitle[0];
@@ -896,7 +896,7 @@ namespace BiShe.CmpImportTable
             else
             {
                 // 先清除TAB页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
 
                 this.ToolStripMenuItem_PageOption.Text = strPageTitle[1]; ;
                 g_nPageSize = 2;
@@ -915,7 +915,7 @@ namespace BiShe.CmpImportTable
             else
             {
                 // 先清除TAB页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
 
                 this.ToolStripMenuItem_PageOption.Text = strPageTitle[2]; ;
                 g_nPageSize = 3;
@@ -935,7 +935,7 @@ namespace BiShe.CmpImportTable
             else
             {
                 // 先清除TAB页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
 
                 this.ToolStripMenuItem_PageOption.Text = strPageTitle[3];
                 g_nPageSize = 5;
@@ -949,7 +949,7 @@ namespace BiShe.CmpImportTable
         private void ToolStripMenuItem_NextPage_Click(object sender, EventArgs e)
         {
             // 先清除TAB页
-            panel_CmpHintName.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHintName);
 
             // The start moves forward only while another page follows, so the last page stays.
             if (g_nNextPage < g_nMaxCount)
@@ -963,7 +963,7 @@ namespace BiShe.CmpImportTable
         private void ToolStripMenuItem_PrePage_Click(object sender, EventArgs e)
         {
             // 先清除TAB页
-            panel_CmpHintName.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpHintName);
 
             // Stepping back is clamped at block 0, so an uneven start such as 3 with a page size
             // of 5 returns to 0.
@@ -1010,7 +1010,7 @@ namespace BiShe.CmpImportTable
                 g_nCurrentPage = nDesPage;
 
                 // 跳转到目标页
-                panel_CmpHintName.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpHintName);
                 CoreInitialize();
             }
             catch (Exception ex)

@@ -667,7 +667,7 @@ namespace BiShe.CmpImportTable
 
             // The old blocks must be cleared before rebuilding, or the new blocks would pile up
             // with them.
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             g_nShow = 1;
             CoreInitialize();
         }
@@ -682,7 +682,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             g_nShow = 0;
             CoreInitialize();
         }
@@ -697,7 +697,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             // The menu caption is updated to show the chosen page size. The start index is kept as
             // it is.
             this.ToolStripMenuItem_PageOption.Text = this.strPageTitle[0];
@@ -715,7 +715,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             this.ToolStripMenuItem_PageOption.Text = this.strPageTitle[1];
             g_nPageSize = 2;
             this.CoreInitialize();
@@ -731,7 +731,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             this.ToolStripMenuItem_PageOption.Text = this.strPageTitle[2];
             g_nPageSize = 3;
             this.CoreInitialize();
@@ -747,7 +747,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
             
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             this.ToolStripMenuItem_PageOption.Text = this.strPageTitle[3];
             this.g_nPageSize = 5;
             this.CoreInitialize();
@@ -756,7 +756,7 @@ namespace BiShe.CmpImportTable
         // 菜单 - 下一页
         private void ToolStripMenuItem_NextPage_Click(object sender, EventArgs e)
         {
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             // The start only moves forward if a module follows the last one this page reached.
             // Otherwise the same page is rebuilt.
             if (this.g_nNextPage < this.g_nMaxCount)
@@ -769,7 +769,7 @@ namespace BiShe.CmpImportTable
         // 菜单 - 上一页
         private void ToolStripMenuItem_PrePage_Click(object sender, EventArgs e)
         {
-            panel_CmpIAT.Controls.Clear();
+            CommonClass.ClearControls(panel_CmpIAT);
             // Going back past the first module clamps the start to 0.
             this.g_nCurrentPage -= this.g_nPageSize;
             if (this.g_nCurrentPage < 0)
@@ -813,7 +813,7 @@ namespace BiShe.CmpImportTable
                 }
                 
                 this.g_nCurrentPage = nResult;
-                panel_CmpIAT.Controls.Clear();
+                CommonClass.ClearControls(panel_CmpIAT);
                 this.CoreInitialize();
             }
             catch (Exception ex)

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace BiShe.Common
 {
@@ -32,5 +33,17 @@ namespace BiShe.Common
 
         // 子窗口状态栏中显示的比较文件信息
         public static string g_ExternTitle;
+
+        // 清除容器中的控件并释放它们，重建显示时不留下窗口句柄
+        public static void ClearControls(Control parent)
+        {
+            Control[] controls = new Control[parent.Controls.Count];
+            parent.Controls.CopyTo(controls, 0);
+            parent.Controls.Clear();
+            foreach (Control control in controls)
+            {
+                control.Dispose();
+            }
+        }
     }
 }
