@@ -838,8 +838,16 @@ namespace BiShe.CmpImportTable
                 }
 
                 // The file is written even after a caught error, holding whatever was appended
-                // before the error.
-                File.WriteAllText(filePath, strBuild.ToString());
+                // before the error. A file that cannot be written is reported the same way.
+                try
+                {
+                    File.WriteAllText(filePath, strBuild.ToString());
+                }
+                catch (System.Exception error)
+                {
+                    MessageBox.Show(null, "错误信息: \r\n" + error.Message, "在保存导入函数序号/函数名的地址信息时发生错误",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 

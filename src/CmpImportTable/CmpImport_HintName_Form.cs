@@ -816,8 +816,15 @@ namespace BiShe.CmpImportTable
             }
 
             // The file is written after the catch, so text appended before an error is still
-            // saved.
-            File.WriteAllText(strFileName, buffer.ToString());
+            // saved. A file that cannot be written is reported the same way.
+            try
+            {
+                File.WriteAllText(strFileName, buffer.ToString());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(null, "错误信息: " + "\r\n" + ex.Message, "在保存导入函数序号/函数名的地址信息时发生错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 
