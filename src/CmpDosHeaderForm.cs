@@ -205,7 +205,7 @@ namespace BiShe
                 }
 
                 ValueString1[1] = string.Format("0x{0:X4}", dosHeader1.e_cblp);
-                if (0x2D == dosHeader1.e_magic)
+                if (0x2D == dosHeader1.e_cblp)
                 {
                     ValueString1[1] = "-";
                 }
@@ -338,7 +338,7 @@ namespace BiShe
                 }
 
                 ValueString2[1] = string.Format("0x{0:X4}", dosHeader2.e_cblp);
-                if (0x2D == dosHeader2.e_magic)
+                if (0x2D == dosHeader2.e_cblp)
                 {
                     ValueString2[1] = "-";
                 }
@@ -760,7 +760,7 @@ namespace BiShe
                 }
 
                 ValueString1[1] = string.Format("0x{0:X4}", dosHeader1.e_cblp);
-                if (0x2D == dosHeader1.e_magic)
+                if (0x2D == dosHeader1.e_cblp)
                 {
                     ValueString1[1] = "-";
                 }
@@ -896,7 +896,7 @@ namespace BiShe
                 }
 
                 ValueString2[1] = string.Format("0x{0:X4}", dosHeader2.e_cblp);
-                if (0x2D == dosHeader2.e_magic)
+                if (0x2D == dosHeader2.e_cblp)
                 {
                     ValueString2[1] = "-";
                 }
