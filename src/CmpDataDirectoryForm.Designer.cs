@@ -158,8 +158,8 @@ namespace BiShe
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(648, 353);
-			this.Controls.Add(this.statusStrip1);
 			this.Controls.Add(this.panel_CmpDataDir);
+			this.Controls.Add(this.statusStrip1);
 			this.Controls.Add(this.menuStrip1);
 			this.Name = "CmpDataDirectoryForm";
 			this.Text = "比较数据目录";

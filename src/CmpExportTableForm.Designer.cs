@@ -200,8 +200,8 @@ namespace BiShe
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(621, 361);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpExprot);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "CmpExportTableForm";

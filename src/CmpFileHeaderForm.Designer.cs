@@ -172,8 +172,8 @@ namespace BiShe
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(643, 369);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpFileHeader);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Name = "CmpFileHeaderForm";
             this.Text = "比较文件头";

@@ -198,8 +198,8 @@ namespace BiShe
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(588, 356);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpImportTable);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "CmpImportTableForm";

@@ -338,8 +338,8 @@ namespace BiShe
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(547, 331);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpNtHeader);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "CmpNtHeaderForm";

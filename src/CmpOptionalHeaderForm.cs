@@ -515,8 +515,8 @@ namespace BiShe
             this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new Size(605, 364);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpOptHeader);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Name = "CmpOptionalHeaderForm";
             this.Text = "比较可选头";

@@ -216,8 +216,8 @@ namespace BiShe.CmpImportTable
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(618, 354);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpHNT);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Name = "CmpImport_HNT_Form";
             this.Text = "比较导入序号/函数名的地址(HNT)";

@@ -1242,8 +1242,8 @@ namespace BiShe.CmpImportTable
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(614, 363);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpHintName);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Name = "CmpImport_HintName_Form";
             this.Text = "比较导入函数序号和函数名(Hint/Name)";

@@ -1024,8 +1024,8 @@ namespace BiShe.CmpImportTable
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(621, 354);
-            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panel_CmpIAT);
+            this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Name = "CmpImport_IAT_Form";
             this.Text = "比较导入函数地址表(IAT)";
