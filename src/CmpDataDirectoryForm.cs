@@ -458,9 +458,11 @@ namespace BiShe
             // Cancelling or closing the dialog returns before any file is written.
             if (DialogResult.OK != result)
             {
+                saveFileDlg.Dispose();
                 return;
             }
             strFile = saveFileDlg.FileName;
+            saveFileDlg.Dispose();
             #endregion
             try
             {

@@ -683,11 +683,13 @@ namespace BiShe
             // If the dialog is cancelled or closed, nothing is written.
             if (DialogResult.OK != result)
             {
+                sfd.Dispose();
                 return;
             }
 
             // 获得文件名
             strFilePath = sfd.FileName;
+            sfd.Dispose();
 
             // The builder was created with the text "null", so it must be cleared before any
             // output is added.

@@ -284,10 +284,12 @@ namespace BiShe
             // Cancelling the dialog writes nothing and leaves any existing file untouched.
             if (DialogResult.OK != result)
             {
+                saveDialog.Dispose();
                 return;
             }
 
             string fileName = saveDialog.FileName;
+            saveDialog.Dispose();
             // This discards the placeholder text given to the constructor, so the report starts
             // empty.
             report.Clear();
