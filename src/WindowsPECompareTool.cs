@@ -129,6 +129,13 @@ namespace BiShe
                 OPENED_FILE m_OpenedFile = (OPENED_FILE)Marshal.PtrToStructure(pstrOpenedFile, typeof(OPENED_FILE));
                 GlobalResourceClass.g_OpenedFile = m_OpenedFile;
 
+                // A file that could not be opened and mapped fails the initialization. The stored
+                // snapshot then has a zero map view, so the next compare button initializes again.
+                if (returnValue == 0)
+                {
+                    throw new Exception("InitializeGlobalResourceEx failed");
+                }
+
                 // Validation runs after g_OpenedFile is stored but before any text box is filled.
                 // When a file is rejected, the name, size, MD5 and icon fields keep whatever the
                 // previous comparison showed.
@@ -173,16 +180,16 @@ namespace BiShe
                     // dwSize is cast to int, so a buffer over int.MaxValue bytes would turn
                     // negative here.
                     Marshal.Copy(m_Buffer.pvBuffer, fileContent, 0, (int)m_Buffer.dwSize);
+                    // The native buffer is released as soon as its bytes are copied into a managed
+                    // array, before decoding can fail. The Image therefore never points into freed
+                    // memory.
+                    ImportDllClass.FreeMyBufferEx(pMy_Buffer);
                     // The stream stays open because GDI+ needs the source stream for as long as an
                     // Image built by FromStream is in use.
                     Stream streamPic = new MemoryStream(fileContent);
 
                     this.pbIcon1.SizeMode = PictureBoxSizeMode.StretchImage;
                     this.pbIcon1.Image = Image.FromStream(streamPic);
-
-                    // The native buffer is released only after its bytes are copied into a managed
-                    // array. The Image therefore never points into freed memory.
-                    ImportDllClass.FreeMyBufferEx(pMy_Buffer);
                 }
                 else
                 {
@@ -196,12 +203,11 @@ namespace BiShe
                     MY_BUFFER m_Buffer = (MY_BUFFER)Marshal.PtrToStructure(pMy_Buffer, typeof(MY_BUFFER));
                     byte[] fileContent = new byte[(int)m_Buffer.dwSize];
                     Marshal.Copy(m_Buffer.pvBuffer, fileContent, 0, (int)m_Buffer.dwSize);
+                    ImportDllClass.FreeMyBufferEx(pMy_Buffer);
                     Stream streamPic = new MemoryStream(fileContent);
 
                     this.pbIcon2.SizeMode = PictureBoxSizeMode.StretchImage;
                     this.pbIcon2.Image = Image.FromStream(streamPic);
-
-                    ImportDllClass.FreeMyBufferEx(pMy_Buffer);
                 }
                 else
                 {
@@ -642,7 +648,7 @@ namespace BiShe
 
         /// <summary>
         /// Returns 1 when both files are mapped and valid, and 0 otherwise. When nothing is mapped
-        /// yet, it runs the full CoreInitialize from the stored names.
+        /// yet, or a file changed since, it runs the full CoreInitialize from the stored names.
         /// </summary>
         private uint MakeSureInitialized()
         {
@@ -652,8 +658,9 @@ namespace BiShe
             IntPtr pstrMapView2 = GlobalResourceClass.g_OpenedFile.pvMapView2;
 
             // A zero map view for either file means the native side has not been initialized for
-            // the current pair.
-            if (pstrMapView1 == IntPtr.Zero || pstrMapView2 == IntPtr.Zero)
+            // the current pair. A file dropped or chosen since the last initialization needs the
+            // same, so that the forms show the new pair.
+            if (bIsFileChanged || pstrMapView1 == IntPtr.Zero || pstrMapView2 == IntPtr.Zero)
             {
                 if (string.IsNullOrEmpty(g_FileName1) || string.IsNullOrEmpty(g_FileName2))
                 {

@@ -80,6 +80,9 @@ namespace BiShe.Tests
         {
             Assert.Equal(new[] { "错误: 目标文件不能为空" }, Compare(TestFiles.PairA, ""));
 
+            // a file that cannot be opened fails the initialization itself
+            Assert.Equal(new[] { "在初始化时发生错误: 错误信息: \r\nCore initialize failed in function : CoreInitialize()" }, Compare(TestFiles.PairA, TestFiles.PairA + ".missing"));
+
             Assert.Equal(new[] { "警告: " + TestFiles.NotPe + "\r\n\r\n不是合法的可执行文件！" }, Compare(TestFiles.NotPe, TestFiles.PairA));
             Assert.Equal("", Control<TextBox>("tbFileName1").Text);
 
@@ -130,6 +133,12 @@ namespace BiShe.Tests
 
             Assert.Contains("SHELL32.dll", FormHelper.Texts(Application.OpenForms.OfType<CmpImportTableForm>().Single()));
             Assert.Contains("PairB.dll", FormHelper.Texts(Application.OpenForms.OfType<CmpExportTableForm>().Single()));
+
+            // a file dropped on the target path box is what the next compare button opens
+            DataObject drop = new DataObject(DataFormats.FileDrop, new[] { TestFiles.Plain });
+            FormHelper.Call(main, "tbFileFullPathName2_DragDrop", null, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+            Assert.Empty(FormHelper.Dialogs(() => Control<Button>("btnCmpDosHeader").PerformClick()));
+            Assert.Contains("\"Plain.exe\"", FormHelper.Field<StatusStrip>(Application.OpenForms.Cast<Form>().Last(), "statusStrip1").Items[0].Text);
         }
 
         [Fact]
