@@ -349,8 +349,8 @@ namespace BiShe
                 // A return of 0 means initialization failed or a file was rejected, and the user
                 // has already been told why. The native getters below are only called after a
                 // nonzero result.
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -374,8 +374,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -397,8 +397,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -420,8 +420,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -443,8 +443,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -466,8 +466,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -489,8 +489,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -512,8 +512,8 @@ namespace BiShe
         {
             try
             {
-                uint eax = MakeSureInitialized();
-                if (eax == 0)
+                uint nRet = MakeSureInitialized();
+                if (nRet == 0)
                 {
                     return;
                 }
@@ -652,7 +652,7 @@ namespace BiShe
         /// </summary>
         private uint MakeSureInitialized()
         {
-            uint eax = 0;
+            uint nRet = 0;
 
             IntPtr pstrMapView1 = GlobalResourceClass.g_OpenedFile.pvMapView1;
             IntPtr pstrMapView2 = GlobalResourceClass.g_OpenedFile.pvMapView2;
@@ -665,12 +665,12 @@ namespace BiShe
                 if (string.IsNullOrEmpty(g_FileName1) || string.IsNullOrEmpty(g_FileName2))
                 {
                     System.Windows.Forms.MessageBox.Show(null, "原始文件或目标文件不能为空", "错误", MessageBoxButtons.OK);
-                    return eax;
+                    return nRet;
                 }
 
                 try
                 {
-                    eax = CoreInitialize(g_FileName1, g_FileName2);
+                    nRet = CoreInitialize(g_FileName1, g_FileName2);
                 }
                 catch (Exception ex)
                 {
@@ -681,10 +681,10 @@ namespace BiShe
             {
                 // When already mapped, only validity is checked again. The UI fields and icons are
                 // not refreshed.
-                eax = ValidatePeFiles();
+                nRet = ValidatePeFiles();
             }
 
-            return eax;
+            return nRet;
         }
 
         /// <summary>
@@ -694,8 +694,6 @@ namespace BiShe
         /// </summary>
         private uint ValidatePeFiles()
         {
-            uint eax = 1;
-
             uint isValideFile1 = ImportDllClass.IsValidPeFileEx(1);
             uint isValideFile2 = ImportDllClass.IsValidPeFileEx(2);
 
@@ -749,7 +747,7 @@ namespace BiShe
                 return 0;
             }
 
-            return eax;
+            return 1;
         }
 
 
@@ -757,8 +755,8 @@ namespace BiShe
         {
             // A report is only offered after a successful initialization, so the native side
             // always has a compared pair to write.
-            uint eax = MakeSureInitialized();
-            if (eax == 0)
+            uint nRet = MakeSureInitialized();
+            if (nRet == 0)
             {
                 return;
             }
@@ -777,10 +775,10 @@ namespace BiShe
             string strFile = saveFileDlg.FileName;
             
             // Generate report file ...
-            eax = ImportDllClass.GenerateReportEx(strFile);
+            nRet = ImportDllClass.GenerateReportEx(strFile);
             
             // The native report call signals failure with 0; no other detail is available to show.
-            if (eax == 0)
+            if (nRet == 0)
             {
                 System.Windows.Forms.MessageBox.Show(null, "在生成报告时发生错误", "错误信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
