@@ -112,10 +112,10 @@ namespace BiShe.CmpImportTable
                 }
 
                 //  计算偏移
-                IntPtr Va1 = cmpImportTable.pSpecialImportTable1 + offset1;
-                IntPtr Va2 = cmpImportTable.pSpecialImportTable2 + offset2;
-                IntPtr Va3 = importTab1.pExternInfoOfIAT + offset3;
-                IntPtr Va4 = importTab2.pExternInfoOfIAT + offset4;
+                IntPtr pStartOfImportDescriptor1 = cmpImportTable.pSpecialImportTable1 + offset1;
+                IntPtr pStartOfImportDescriptor2 = cmpImportTable.pSpecialImportTable2 + offset2;
+                IntPtr pStartOfSpecialImportDescriptor1 = importTab1.pExternInfoOfIAT + offset3;
+                IntPtr pStartOfSpecialImportDescriptor2 = importTab2.pExternInfoOfIAT + offset4;
 
                 /*-----------------------------------------------------------------------------------------------*/
 
@@ -175,13 +175,13 @@ namespace BiShe.CmpImportTable
                         IMAGE_IMPORT_DESCRIPTOR iid1;
 
                         //  取标准导入表中的一条记录
-                        IntPtr ptr1 = IntPtr.Add(Va1, nOffset1);
+                        IntPtr ptr1 = IntPtr.Add(pStartOfImportDescriptor1, nOffset1);
                         iid1 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr1, typeof(IMAGE_IMPORT_DESCRIPTOR));
 
                         SPECIAL_IMPORT_DESCRIPTOR specialIID1;
 
                         //  取特殊描述表数据中的一条记录
-                        IntPtr ptr2 = IntPtr.Add(Va3, nOffset2);
+                        IntPtr ptr2 = IntPtr.Add(pStartOfSpecialImportDescriptor1, nOffset2);
                         specialIID1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr2, typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME sDllName1;
@@ -189,11 +189,11 @@ namespace BiShe.CmpImportTable
 
                         //	计算源字符串移动值
                         int offset11 = Marshal.SizeOf(sDllName1) - IntPtr.Size;
-                        IntPtr Va11 = IntPtr.Add(specialIID1.pSpecialDllName, offset11);
+                        IntPtr pDllName1 = IntPtr.Add(specialIID1.pSpecialDllName, offset11);
 
                         //  取字符串
                         byte[] bDllName1 = new byte[sDllName1.dwNameSize];
-                        Marshal.Copy(Va11, bDllName1, 0, (int)sDllName1.dwNameSize);
+                        Marshal.Copy(pDllName1, bDllName1, 0, (int)sDllName1.dwNameSize);
 
                         //  DLL名
                         strImport1 = System.Text.Encoding.Default.GetString(bDllName1); 
@@ -221,11 +221,11 @@ namespace BiShe.CmpImportTable
                         IMAGE_IMPORT_DESCRIPTOR iid2;
 
                         //	从指定的内存块中取出结构体
-                        IntPtr ptr1 = IntPtr.Add(Va2, nOffset1);
+                        IntPtr ptr1 = IntPtr.Add(pStartOfImportDescriptor2, nOffset1);
                         iid2 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr1, typeof(IMAGE_IMPORT_DESCRIPTOR));
 
                         SPECIAL_IMPORT_DESCRIPTOR specialIID2;
-                        IntPtr ptr2 = IntPtr.Add(Va4, nOffset2);
+                        IntPtr ptr2 = IntPtr.Add(pStartOfSpecialImportDescriptor2, nOffset2);
                         specialIID2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr2, typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME sDllName2;
@@ -233,11 +233,11 @@ namespace BiShe.CmpImportTable
 
                         //	计算源字符串移动值
                         int offset12 = Marshal.SizeOf(sDllName2) - IntPtr.Size;
-                        IntPtr Va12 = IntPtr.Add(specialIID2.pSpecialDllName, offset12);
+                        IntPtr pDllName2 = IntPtr.Add(specialIID2.pSpecialDllName, offset12);
 
                         //  取字符串
                         byte[] bDllName2 = new byte[sDllName2.dwNameSize];
-                        Marshal.Copy(Va12, bDllName2, 0, (int)sDllName2.dwNameSize);
+                        Marshal.Copy(pDllName2, bDllName2, 0, (int)sDllName2.dwNameSize);
 
                         //  DLL名
                         strImport2 = System.Text.Encoding.Default.GetString(bDllName2);
@@ -613,10 +613,10 @@ namespace BiShe.CmpImportTable
                     }
 
                     //  计算偏移
-                    IntPtr Va1 = cmpImportTable.pSpecialImportTable1 + offset1;
-                    IntPtr Va2 = cmpImportTable.pSpecialImportTable2 + offset2;
-                    IntPtr Va3 = importTab1.pExternInfoOfIAT + offset3;
-                    IntPtr Va4 = importTab2.pExternInfoOfIAT + offset4;
+                    IntPtr pStartOfImportDescriptor1 = cmpImportTable.pSpecialImportTable1 + offset1;
+                    IntPtr pStartOfImportDescriptor2 = cmpImportTable.pSpecialImportTable2 + offset2;
+                    IntPtr pStartOfSpecialImportDescriptor1 = importTab1.pExternInfoOfIAT + offset3;
+                    IntPtr pStartOfSpecialImportDescriptor2 = importTab2.pExternInfoOfIAT + offset4;
 
                     /*-----------------------------------------------------------------------------------------------*/
 
@@ -650,13 +650,13 @@ namespace BiShe.CmpImportTable
                             IMAGE_IMPORT_DESCRIPTOR iid1;
 
                             //  取标准导入表中的一条记录
-                            IntPtr ptr1 = IntPtr.Add(Va1, nOffset1);
+                            IntPtr ptr1 = IntPtr.Add(pStartOfImportDescriptor1, nOffset1);
                             iid1 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr1, typeof(IMAGE_IMPORT_DESCRIPTOR));
 
                             SPECIAL_IMPORT_DESCRIPTOR specialIID1;
 
                             //  取特殊描述表数据中的一条记录
-                            IntPtr ptr2 = IntPtr.Add(Va3, nOffset2);
+                            IntPtr ptr2 = IntPtr.Add(pStartOfSpecialImportDescriptor1, nOffset2);
                             specialIID1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr2, typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                             SPECIAL_DLL_NAME sDllName1;
@@ -664,11 +664,11 @@ namespace BiShe.CmpImportTable
 
                             //	计算源字符串移动值
                             int offset11 = Marshal.SizeOf(sDllName1) - IntPtr.Size;
-                            IntPtr Va11 = IntPtr.Add(specialIID1.pSpecialDllName, offset11);
+                            IntPtr pDllName1 = IntPtr.Add(specialIID1.pSpecialDllName, offset11);
 
                             //  取字符串
                             byte[] bDllName1 = new byte[sDllName1.dwNameSize];
-                            Marshal.Copy(Va11, bDllName1, 0, (int)sDllName1.dwNameSize);
+                            Marshal.Copy(pDllName1, bDllName1, 0, (int)sDllName1.dwNameSize);
 
                             //  DLL名
                             strImport1 = Encoding.Default.GetString(bDllName1);
@@ -693,11 +693,11 @@ namespace BiShe.CmpImportTable
                             IMAGE_IMPORT_DESCRIPTOR iid2;
 
                             //	从指定的内存块中取出结构体
-                            IntPtr ptr1 = IntPtr.Add(Va2, nOffset1);
+                            IntPtr ptr1 = IntPtr.Add(pStartOfImportDescriptor2, nOffset1);
                             iid2 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr1, typeof(IMAGE_IMPORT_DESCRIPTOR));
 
                             SPECIAL_IMPORT_DESCRIPTOR specialIID2;
-                            IntPtr ptr2 = IntPtr.Add(Va4, nOffset2);
+                            IntPtr ptr2 = IntPtr.Add(pStartOfSpecialImportDescriptor2, nOffset2);
                             specialIID2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(ptr2, typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                             SPECIAL_DLL_NAME sDllName2;
@@ -705,11 +705,11 @@ namespace BiShe.CmpImportTable
 
                             //	计算源字符串移动值
                             int offset12 = Marshal.SizeOf(sDllName2) - IntPtr.Size;
-                            IntPtr Va12 = IntPtr.Add(specialIID2.pSpecialDllName, offset12);
+                            IntPtr pDllName2 = IntPtr.Add(specialIID2.pSpecialDllName, offset12);
 
                             //  取字符串
                             byte[] bDllName2 = new byte[sDllName2.dwNameSize];
-                            Marshal.Copy(Va12, bDllName2, 0, (int)sDllName2.dwNameSize);
+                            Marshal.Copy(pDllName2, bDllName2, 0, (int)sDllName2.dwNameSize);
 
                             //  DLL名
                             strImport2 = Encoding.Default.GetString(bDllName2);

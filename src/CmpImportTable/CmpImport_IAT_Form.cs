@@ -127,8 +127,8 @@ namespace BiShe.CmpImportTable
 
                 // 用于偏移记录的成员
                 int nSpecialImportTableOffset = Marshal.SizeOf(SpecialImport1) - IntPtr.Size;
-                // The thunk data array uses the same rule: the extra IAT info address plus its
-                // marshaled size minus IntPtr.Size.
+                // The special descriptor array uses the same rule: the extra IAT info address
+                // plus its marshaled size minus IntPtr.Size.
                 int nExternInfoOfIATOffset = Marshal.SizeOf(ExternInfo1) - IntPtr.Size;
 
                 // 用于标识循环的次数
@@ -141,10 +141,10 @@ namespace BiShe.CmpImportTable
                 }
 
                 // 取得真实的大小
-                IntPtr pStartOfSpecialImportDescriptor1 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable1 + nSpecialImportTableOffset;
-                IntPtr pStartOfSpecialImportDescriptor2 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable2 + nSpecialImportTableOffset;
-                IntPtr pStartOfSpecialThunkData1 = SpecialImport1.pExternInfoOfIAT + nExternInfoOfIATOffset;
-                IntPtr pStartOfSpecialThunkData2 = SpecialImport2.pExternInfoOfIAT + nExternInfoOfIATOffset;
+                IntPtr pStartOfImportDescriptor1 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable1 + nSpecialImportTableOffset;
+                IntPtr pStartOfImportDescriptor2 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable2 + nSpecialImportTableOffset;
+                IntPtr pStartOfSpecialImportDescriptor1 = SpecialImport1.pExternInfoOfIAT + nExternInfoOfIATOffset;
+                IntPtr pStartOfSpecialImportDescriptor2 = SpecialImport2.pExternInfoOfIAT + nExternInfoOfIATOffset;
 
                 nIndex = 0;
                 // The larger count is kept so that next page and goto can check their bounds
@@ -192,8 +192,8 @@ namespace BiShe.CmpImportTable
                     // 分别读取两个表中的数据
                     if (i < SpecialImport1.dwDescriptorCount)
                     {
-                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor1 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor1, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
-                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData1, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
+                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor1 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfImportDescriptor1, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
+                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor1, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecialDllName1 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor1.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
                         int nSizeSpecialDllName1 = Marshal.SizeOf(SpecialDllName1) - IntPtr.Size;
@@ -219,8 +219,8 @@ namespace BiShe.CmpImportTable
 
                     if (i < SpecialImport2.dwDescriptorCount)
                     {
-                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor2 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor2, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
-                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData2, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
+                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor2 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfImportDescriptor2, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
+                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor2, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecialDllName2 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor2.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
                         int nSizeSpecialDllName2 = Marshal.SizeOf(SpecialDllName2) - IntPtr.Size;
@@ -468,10 +468,10 @@ namespace BiShe.CmpImportTable
                 }
 
                 // 取得真实的大小
-                IntPtr pStartOfSpecialImportDescriptor1 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable1 + nSpecialImportTableOffset;
-                IntPtr pStartOfSpecialImportDescriptor2 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable2 + nSpecialImportTableOffset;
-                IntPtr pStartOfSpecialThunkData1 = SpecialImport1.pExternInfoOfIAT + nExternInfoOfIATOffset;
-                IntPtr pStartOfSpecialThunkData2 = SpecialImport2.pExternInfoOfIAT + nExternInfoOfIATOffset;
+                IntPtr pStartOfImportDescriptor1 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable1 + nSpecialImportTableOffset;
+                IntPtr pStartOfImportDescriptor2 = GlobalResourceClass.g_CmpImportTable.pSpecialImportTable2 + nSpecialImportTableOffset;
+                IntPtr pStartOfSpecialImportDescriptor1 = SpecialImport1.pExternInfoOfIAT + nExternInfoOfIATOffset;
+                IntPtr pStartOfSpecialImportDescriptor2 = SpecialImport2.pExternInfoOfIAT + nExternInfoOfIATOffset;
                 
                 // The export always covers every module from index 0, whatever page is shown. It
                 // still honours the differences-only setting.
@@ -498,8 +498,8 @@ namespace BiShe.CmpImportTable
                     // 分别读取两个表中的数据
                     if (i < SpecialImport1.dwDescriptorCount)
                     {
-                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor1 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor1, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
-                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData1, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
+                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor1 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfImportDescriptor1, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
+                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor1 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor1, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
                         
                         SPECIAL_DLL_NAME SpecialDllName1 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor1.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
                         int nSizeSpecialDllName1 = Marshal.SizeOf(SpecialDllName1) - IntPtr.Size;
@@ -518,8 +518,8 @@ namespace BiShe.CmpImportTable
 
                     if (i < SpecialImport2.dwDescriptorCount)
                     {
-                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor2 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor2, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
-                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialThunkData2, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
+                        IMAGE_IMPORT_DESCRIPTOR ImportDescriptor2 = (IMAGE_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfImportDescriptor2, nOffSetToImportDescriptor), typeof(IMAGE_IMPORT_DESCRIPTOR));
+                        SPECIAL_IMPORT_DESCRIPTOR SpecialImportDescriptor2 = (SPECIAL_IMPORT_DESCRIPTOR)Marshal.PtrToStructure(IntPtr.Add(pStartOfSpecialImportDescriptor2, nOffSetToSpecialImportDescriptor), typeof(SPECIAL_IMPORT_DESCRIPTOR));
 
                         SPECIAL_DLL_NAME SpecialDllName2 = (SPECIAL_DLL_NAME)Marshal.PtrToStructure(SpecialImportDescriptor2.pSpecialDllName, typeof(SPECIAL_DLL_NAME));
                         int nSizeSpecialDllName2 = Marshal.SizeOf(SpecialDllName2) - IntPtr.Size;
