@@ -311,7 +311,7 @@ namespace BiShe
 					// not by this form.
 					tbValue.ReadOnly = CommonClass.bIsReadOnly;
 					tbValue.Text = strFirstVA[nCount];
-					tbValue.Location = new Point(200,65+22*nLinePos);;
+					tbValue.Location = new Point(200,65+22*nLinePos);
 					tmpPanel.Controls.Add(tbValue);
 
 						//文件2虚拟地址

@@ -72,7 +72,7 @@ namespace BiShe
                         // RESOURCE_ICON, so its last pointer field is where the data begins. For
                         // example, with the struct 24 bytes long and 8-byte pointers, the dump
                         // starts at offset 16.
-                        int pos = (int)Marshal.SizeOf(IconData) - IntPtr.Size;
+                        int pos = Marshal.SizeOf(IconData) - IntPtr.Size;
                         pTheFirstData = fileBuffer + pos;
                         dwSize = (int)IconData.dwIconSize;
                         sbHex.Clear();
@@ -135,7 +135,7 @@ namespace BiShe
                     if (fileBuffer != IntPtr.Zero)
                     {
                         RESOURCE_ICON IconData = (RESOURCE_ICON)Marshal.PtrToStructure(fileBuffer, typeof(RESOURCE_ICON));
-                        int pos = (int)Marshal.SizeOf(IconData) - IntPtr.Size;
+                        int pos = Marshal.SizeOf(IconData) - IntPtr.Size;
                         pTheFirstData = fileBuffer + pos;
                         length = (int)IconData.dwIconSize;
                         sbHex2.Clear();

@@ -74,8 +74,7 @@ namespace BiShe.CmpImportTable
             try
             {
                 //  取结构体
-                CMP_IMPORT_TABLE cmpImportTable = new CMP_IMPORT_TABLE();
-                cmpImportTable = GlobalResourceClass.g_CmpImportTable;
+                CMP_IMPORT_TABLE cmpImportTable = GlobalResourceClass.g_CmpImportTable;
 
                 //  比较的导入表
                 SPECIAL_IMPORT_TABLE importTab1;
@@ -578,8 +577,7 @@ namespace BiShe.CmpImportTable
                     /*---------------------------------------------------------------------------------*/
 
                     //  取结构体
-                    CMP_IMPORT_TABLE cmpImportTable = new CMP_IMPORT_TABLE();
-                    cmpImportTable = GlobalResourceClass.g_CmpImportTable;
+                    CMP_IMPORT_TABLE cmpImportTable = GlobalResourceClass.g_CmpImportTable;
 
                     //  比较的导入表
                     SPECIAL_IMPORT_TABLE importTab1;

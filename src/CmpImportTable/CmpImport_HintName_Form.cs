@@ -97,10 +97,10 @@ namespace BiShe.CmpImportTable
 
                 // Both files use the same header offset, because both tables were marshaled as the
                 // same SPECIAL_IMPORT_TABLE type.
-                IntPtr pCurrent_ImportTable_1 = (IntPtr)cmp_ImportTable.pSpecialImportTable1 + nSizeOfTable;
-                IntPtr pCurrent_ImportTable_2 = (IntPtr)cmp_ImportTable.pSpecialImportTable2 + nSizeOfTable;
-                IntPtr pCurrent_Info_1 = (IntPtr)s1.pExternInfoOfIAT + nSizeOfInfo; ;
-                IntPtr pCurrent_Info_2 = (IntPtr)s2.pExternInfoOfIAT + nSizeOfInfo; ;
+                IntPtr pCurrent_ImportTable_1 = cmp_ImportTable.pSpecialImportTable1 + nSizeOfTable;
+                IntPtr pCurrent_ImportTable_2 = cmp_ImportTable.pSpecialImportTable2 + nSizeOfTable;
+                IntPtr pCurrent_Info_1 = s1.pExternInfoOfIAT + nSizeOfInfo;
+                IntPtr pCurrent_Info_2 = s2.pExternInfoOfIAT + nSizeOfInfo;
 
                 nPanelNo = 0;
 
@@ -148,7 +148,7 @@ namespace BiShe.CmpImportTable
 
                     // 处理第一个文件的第k块导入表 - - - - - - - - - - - - - - - - - - - - - - - -
                     IntPtr pFirstNameArray = IntPtr.Zero;
-                    IntPtr pSecondNameArray = IntPtr.Zero; ;
+                    IntPtr pSecondNameArray = IntPtr.Zero;
 
                     // 处理第一个导入表　＝＝＝＝＝＝＝＝＝＝＝＝
                     if (k < s1.dwDescriptorCount)
@@ -360,7 +360,7 @@ namespace BiShe.CmpImportTable
 
                     // 比较元素
                     Bitmap pBitmap11;
-                    Bitmap pBitmap22; ;
+                    Bitmap pBitmap22;
 
                     // Each function uses three rows: Hint, Name and a separator. With 4 functions,
                     // k1 ends at 2 + 4 * 3 = 14.
@@ -587,10 +587,10 @@ namespace BiShe.CmpImportTable
                     nCount = (int)s2.dwDescriptorCount;
                 }
 
-                IntPtr pCurrent_ImportTable_1 = (IntPtr)cmp_ImportTable.pSpecialImportTable1 + nSizeOfTable;
-                IntPtr pCurrent_ImportTable_2 = (IntPtr)cmp_ImportTable.pSpecialImportTable2 + nSizeOfTable;
-                IntPtr pCurrent_Info_1 = (IntPtr)s1.pExternInfoOfIAT + nSizeOfInfo; ;
-                IntPtr pCurrent_Info_2 = (IntPtr)s2.pExternInfoOfIAT + nSizeOfInfo; ;
+                IntPtr pCurrent_ImportTable_1 = cmp_ImportTable.pSpecialImportTable1 + nSizeOfTable;
+                IntPtr pCurrent_ImportTable_2 = cmp_ImportTable.pSpecialImportTable2 + nSizeOfTable;
+                IntPtr pCurrent_Info_1 = s1.pExternInfoOfIAT + nSizeOfInfo;
+                IntPtr pCurrent_Info_2 = s2.pExternInfoOfIAT + nSizeOfInfo;
 
 
                 // 开始遍历！！！
@@ -613,7 +613,7 @@ namespace BiShe.CmpImportTable
 
                     // 注意，一次循环处理两个文件的同一个 导入表
                     IntPtr pFirstNameArray = IntPtr.Zero;
-                    IntPtr pSecondNameArray = IntPtr.Zero; ;
+                    IntPtr pSecondNameArray = IntPtr.Zero;
 
                     if (k < s1.dwDescriptorCount)
                     {
@@ -905,7 +905,7 @@ namespace BiShe.CmpImportTable
                 // 先清除TAB页
                 CommonClass.ClearControls(panel_CmpHintName);
 
-                this.ToolStripMenuItem_PageOption.Text = strPageTitle[1]; ;
+                this.ToolStripMenuItem_PageOption.Text = strPageTitle[1];
                 g_nPageSize = 2;
 
                 CoreInitialize();
@@ -924,7 +924,7 @@ namespace BiShe.CmpImportTable
                 // 先清除TAB页
                 CommonClass.ClearControls(panel_CmpHintName);
 
-                this.ToolStripMenuItem_PageOption.Text = strPageTitle[2]; ;
+                this.ToolStripMenuItem_PageOption.Text = strPageTitle[2];
                 g_nPageSize = 3;
 
                 CoreInitialize();

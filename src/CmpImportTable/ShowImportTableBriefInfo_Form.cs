@@ -51,18 +51,13 @@ namespace BiShe.CmpImportTable
             ///转换表对象
             CMP_IMPORT_TABLE ImportTable= GlobalResourceClass.g_CmpImportTable;
 
-            SPECIAL_IMPORT_TABLE SpecImptTable1 = new SPECIAL_IMPORT_TABLE();
-            SPECIAL_IMPORT_TABLE SpecImptTable2 = new SPECIAL_IMPORT_TABLE();
-            EXTERN_INFO_OF_IAT ExternIAT1= new EXTERN_INFO_OF_IAT();//new的创建空间
-            EXTERN_INFO_OF_IAT ExternIAT2= new EXTERN_INFO_OF_IAT();
-
             // Both files' tables are read whatever g_nSwitch is, so both pointers must be non-zero
             // here; unlike the section form, nothing checks for zero first.
-            SpecImptTable1 = (SPECIAL_IMPORT_TABLE)Marshal.PtrToStructure(ImportTable.pSpecialImportTable1, typeof(SPECIAL_IMPORT_TABLE));
-            SpecImptTable2 = (SPECIAL_IMPORT_TABLE)Marshal.PtrToStructure(ImportTable.pSpecialImportTable2, typeof(SPECIAL_IMPORT_TABLE));
+            SPECIAL_IMPORT_TABLE SpecImptTable1 = (SPECIAL_IMPORT_TABLE)Marshal.PtrToStructure(ImportTable.pSpecialImportTable1, typeof(SPECIAL_IMPORT_TABLE));
+            SPECIAL_IMPORT_TABLE SpecImptTable2 = (SPECIAL_IMPORT_TABLE)Marshal.PtrToStructure(ImportTable.pSpecialImportTable2, typeof(SPECIAL_IMPORT_TABLE));
 
-            ExternIAT1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecImptTable1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
-            ExternIAT2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecImptTable2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
+            EXTERN_INFO_OF_IAT ExternIAT1 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecImptTable1.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
+            EXTERN_INFO_OF_IAT ExternIAT2 = (EXTERN_INFO_OF_IAT)Marshal.PtrToStructure(SpecImptTable2.pExternInfoOfIAT, typeof(EXTERN_INFO_OF_IAT));
 
             // The last pointer member of each structure sits where the trailing array begins, so
             // the array starts at the structure size minus IntPtr.Size.
