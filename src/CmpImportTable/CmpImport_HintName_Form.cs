@@ -377,22 +377,22 @@ namespace BiShe.CmpImportTable
                             // Each HINT_AND_NAME record takes 202 bytes. Entry 2, for example,
                             // starts 404 bytes into the array. The stride is written out here
                             // rather than taken from Marshal.SizeOf.
-                            HINT_AND_NAME hinstAndName1 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pFirstNameArray, j * (202)), typeof(HINT_AND_NAME));
+                            HINT_AND_NAME hintAndName1 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pFirstNameArray, j * (202)), typeof(HINT_AND_NAME));
 
                             // The hint is shown as four hex digits, for example 0x001A. Equality
                             // is tested on this text, so the format must be the same for both
                             // files.
-                            strElement1_1 = String.Format("0x{0:X4}", hinstAndName1.wHint);
-                            strElement1_2 = hinstAndName1.chName;
+                            strElement1_1 = String.Format("0x{0:X4}", hintAndName1.wHint);
+                            strElement1_2 = hintAndName1.chName;
                         }
 
                         // 处理第二个导入函数序号/名字数组
                         if ((j < nImportNameCount_2nd) && (pSecondNameArray != IntPtr.Zero))
                         {
-                            HINT_AND_NAME hinstAndName2 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pSecondNameArray, j * (202)), typeof(HINT_AND_NAME));
+                            HINT_AND_NAME hintAndName2 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pSecondNameArray, j * (202)), typeof(HINT_AND_NAME));
 
-                            strElement2_1 = String.Format("0x{0:X4}", hinstAndName2.wHint);
-                            strElement2_2 = hinstAndName2.chName;
+                            strElement2_1 = String.Format("0x{0:X4}", hintAndName2.wHint);
+                            strElement2_2 = hintAndName2.chName;
                         }
 
                         pBitmap11 = g_Bitmap_Picture_NotEqual;      // 序号
@@ -555,9 +555,9 @@ namespace BiShe.CmpImportTable
             StringBuilder buffer = new StringBuilder("null");
 
             DialogResult dr;
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
-            openFileDialog1.Filter = "文本文件(*.txt)|*.txt|所有文件(*.*)|*.*";
-            dr = openFileDialog1.ShowDialog();
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            saveFileDialog1.Filter = "文本文件(*.txt)|*.txt|所有文件(*.*)|*.*";
+            dr = saveFileDialog1.ShowDialog();
 
             // 显示并等待用户选择
             if (DialogResult.OK != dr)
@@ -565,7 +565,7 @@ namespace BiShe.CmpImportTable
                 return;
             }
 
-            strFileName = openFileDialog1.FileName;
+            strFileName = saveFileDialog1.FileName;
             // The buffer is emptied before any text is added, so the "null" seed text never
             // reaches the file.
             buffer.Clear();
@@ -760,19 +760,19 @@ namespace BiShe.CmpImportTable
                         // 处理第一个导入函数序号/名字数组
                         if ((j < nImportNameCount) && (pFirstNameArray != IntPtr.Zero))         // 重要：使用 j < nImportNameCount
                         {
-                            HINT_AND_NAME hinstAndName1 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pFirstNameArray, j * (202)), typeof(HINT_AND_NAME));
+                            HINT_AND_NAME hintAndName1 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pFirstNameArray, j * (202)), typeof(HINT_AND_NAME));
 
-                            strElement1_1 = String.Format("0x{0:X4}", hinstAndName1.wHint);
-                            strElement1_2 = hinstAndName1.chName;
+                            strElement1_1 = String.Format("0x{0:X4}", hintAndName1.wHint);
+                            strElement1_2 = hintAndName1.chName;
                         }
 
                         // 处理第二个导入函数序号/名字数组
                         if ((j < nImportNameCount_2nd) && (pSecondNameArray != IntPtr.Zero))     // 重要：使用 j < nImportNameCount_2nd
                         {
-                            HINT_AND_NAME hinstAndName2 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pSecondNameArray, j * (202)), typeof(HINT_AND_NAME));
+                            HINT_AND_NAME hintAndName2 = (HINT_AND_NAME)Marshal.PtrToStructure(IntPtr.Add(pSecondNameArray, j * (202)), typeof(HINT_AND_NAME));
 
-                            strElement2_1 = String.Format("0x{0:X4}", hinstAndName2.wHint);
-                            strElement2_2 = hinstAndName2.chName;
+                            strElement2_1 = String.Format("0x{0:X4}", hintAndName2.wHint);
+                            strElement2_2 = hintAndName2.chName;
                         }
 
                         strLineEqual11 = "NOT EQUAL";       // 序号
