@@ -242,7 +242,7 @@ namespace BiShe
 				tmpPanel.Controls.Add(lbLine);
 
 				nLinePos = 0;
-				for (nCount=0;nCount<16;nCount++)   //有效数据目录一共有16个
+				for (nCount=0;nCount<TotalLines;nCount++)   //有效数据目录一共有16个
 				{//VirtualAddress
 					// Both icons start as "not equal" and are only switched to "equal" when the
 					// matching value is identical.
@@ -560,7 +560,7 @@ namespace BiShe
                 strBuilder.Append(strSeparate);
               
                 //处理16个数据目录中每个对应的值
-                for (nCount = 0; nCount < 16; nCount++)
+                for (nCount = 0; nCount < TotalLines; nCount++)
                 {//VirtualAddress
                     //用于判断两个值是否不同
                     string strVAStatus = "NOT EQUAL"; //默认值
