@@ -108,14 +108,14 @@ namespace BiShe
             this.tbNT_signature2.Text = String.Format("0x{0:X8}", dwSignature2);
 
             //比较标志的值，不相等显示不匹配图片
-            Bitmap g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
+            Bitmap bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
             // The signatures are compared directly here because the NT result struct carries both
             // raw values rather than a flag.
             if (dwSignature1 == dwSignature2)
             {
-                g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
+                bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }
-            this.pbNT_signature.Image = g_Bitmap;
+            this.pbNT_signature.Image = bitmap;
 
 
             //对结构中部比较文件头结构体
@@ -125,38 +125,38 @@ namespace BiShe
 
             // Reset to not-equal before each check so a match on an earlier part cannot carry over
             // to this picture.
-            g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
+            bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
             // An IsEqual value of 0 means the two parts match; any other value shows the
             // not-equal picture.
             if (0u == cmpFileHeader.IsEqual)
             {
-                g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
+                bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }
-            this.pbNT_FileHeader.Image = g_Bitmap;
+            this.pbNT_FileHeader.Image = bitmap;
 
             //对结构中部比较可选头
             CMP_OPTIONAL_HEADER cmpOptionHeader =
                 (CMP_OPTIONAL_HEADER)Marshal.PtrToStructure(cmpNtHeader.pCmpOptionalHeader,
                 typeof(CMP_OPTIONAL_HEADER));
 
-            g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
+            bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
             if (0u == cmpOptionHeader.IsEqual)
             {
-                g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
+                bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }
-            this.pbNT_OptionalHeader.Image = g_Bitmap;
+            this.pbNT_OptionalHeader.Image = bitmap;
 
             //比较数据目录
             CMP_DATA_DIRECTORY cmpDataDir =
                 (CMP_DATA_DIRECTORY)Marshal.PtrToStructure(ImportDllClass.GetCmpImageDataDirectoryEx(),
                 typeof(CMP_DATA_DIRECTORY));
 
-            g_Bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
+            bitmap = CommonClass.g_Bitmap_Picture_NotEqual;
             if (0u == cmpDataDir.IsEqual)
             {
-                g_Bitmap = CommonClass.g_Bitmap_Picture_Equal;
+                bitmap = CommonClass.g_Bitmap_Picture_Equal;
             }
-            this.pbNT_CmpDataDir.Image = g_Bitmap;
+            this.pbNT_CmpDataDir.Image = bitmap;
         }
 
 
