@@ -92,16 +92,16 @@ namespace BiShe.CmpExportTable
         {
             // CMP_EXPORT_TABLE is a struct, so this is a copy; nothing written here goes back into
             // the global.
-            CMP_EXPORT_TABLE g_CmpExportTable = GlobalResourceClass.g_CmpExportTable;
+            CMP_EXPORT_TABLE cmpExportTable = GlobalResourceClass.g_CmpExportTable;
 
             SPECIAL_EXPORT_DIRECTORY SpecialExportDirectory;
             if( 0x00000001 == this.g_nSwitch )
             {
-                SpecialExportDirectory = g_CmpExportTable.SpecialExportDirectory1;
+                SpecialExportDirectory = cmpExportTable.SpecialExportDirectory1;
             }
             else
             {
-                SpecialExportDirectory = g_CmpExportTable.SpecialExportDirectory2;
+                SpecialExportDirectory = cmpExportTable.SpecialExportDirectory2;
             }
             // When IsEmpty is 0 the method returns at once, leaving the summary boxes blank and
             // the list without columns or rows.
@@ -165,12 +165,6 @@ namespace BiShe.CmpExportTable
             column5.Width = 300;
             column5.TextAlign = HorizontalAlignment.Left;
             lvExport.Columns.Add( column5 );
-
-            IntPtr pFuncAddrTable, pNameAddrTable, pNameOrdTable, pNameTable;
-            pFuncAddrTable = SpecialExportDirectory.pFunctionAddressTable;
-            pNameAddrTable = SpecialExportDirectory.pNameAddressTable;
-            pNameOrdTable = SpecialExportDirectory.pNameOrdinalTable;
-            pNameTable = SpecialExportDirectory.pNameStringTable;
 
             IntPtr pNameStringTableStart, pNameOrdinalTableStart, pFuncAddrTableStart, pNameAddrTableStart;
             pNameStringTableStart = IntPtr.Zero;
