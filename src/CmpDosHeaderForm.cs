@@ -167,7 +167,6 @@ namespace BiShe
 
                 // 变量定义
                 StringBuilder sb = new StringBuilder();
-                sb.Clear();
 
                 #region 填充部分
                 // e_res is read as 4 words and e_res2 as 10 words. Each word is written as four
@@ -707,7 +706,6 @@ namespace BiShe
 
                 // 变量定义
                 StringBuilder sb = new StringBuilder();
-                sb.Clear();
 
                 #region 填充部分
                 string strTmp1;
